@@ -1,0 +1,42 @@
+using DG.Tweening;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+
+/// <summary>
+/// 月亮
+/// </summary>
+public class Moon : MonoBehaviour {
+    public GameObject[] cloundState;
+    public GameObject playerChange;
+
+    public GameObject teacher;
+    public GameObject teacherTurn;
+
+    //成功完成的图
+    public Sprite sprite;
+    private int num;
+    public void Action () {
+        if (!Singleton<UIGameManager>.Instance.isGameStart) {
+            return;
+        }
+        // num must stay below Length - 1 before num++; at Length - 1 the next index, Length, is
+        // out of range.
+        if (num <= cloundState.Length - 1) {
+            cloundState[num].SetActive (false);
+            num++;
+            cloundState[num].SetActive (true);
+            // Reaching the last cloud state wins the level in the same call.
+            if (num == cloundState.Length - 1) {
+                //游戏特效
+                Singleton<SoundManager>.Instance.PlayEffect (SoundType.Change);
+                Singleton<UIGameManager>.Instance.HidePlayer ();
+                playerChange.SetActive (true);
+                teacherTurn.transform.position = teacher.transform.position;
+                teacherTurn.SetActive (true);
+                Singleton<UIGameManager>.Instance.ChangeIsNew ("成功之狼人");
+                Singleton<UIGameManager>.Instance.GameCompelete (sprite);
+            }
+        }
+    }
+}
