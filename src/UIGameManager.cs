@@ -480,8 +480,9 @@ public class UIGameManager : Singleton<UIGameManager>
     }
     public void ChangeIsNew(string name)
     {
-        // Only an achievement not yet known is stored as 1 under its name and flagged as new.
-        if (!AchievementManager.Instance.ContainsAchievement(name))
+        // Only a named achievement not yet known is stored as 1 under its name and flagged as new;
+        // wins without a little achievement pass null.
+        if (name != null && !AchievementManager.Instance.ContainsAchievement(name))
         {
             PlayerPrefs.SetInt(name, 1);
             isNew = true;
