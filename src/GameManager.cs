@@ -35,6 +35,16 @@ public class GameManager : Singleton<GameManager>
     }
 
     /// <summary>
+    /// 分享：交给Android系统的分享
+    /// </summary>
+    public void OnShare()
+    {
+        AndroidJavaObject intent = new AndroidJavaObject("android.content.Intent", "android.intent.action.SEND");
+        intent.Call("setType", "text/plain");
+        new AndroidJavaObject("com.unity3d.player.UnityPlayerActivity").Call("startActivity", intent);
+    }
+
+    /// <summary>
     /// 切换语言后重新加载语言包和成就表
     /// </summary>
     public void Reset()

@@ -45,11 +45,11 @@ public class ItemManager : Singleton<ItemManager>
     {
         haveAhieventment.Clear();       
         itemNum = 0;
-        // Ownership is one PlayerPrefs key per item, "Item" plus its id. Only the key's presence
-        // counts, never its value.
+        // Ownership is the PlayerPrefs key that UIGameManager records under the achievement's name.
+        // Only the key's presence counts, never its value.
         foreach (var item in _itemGrounp.itemGrounp)
         {
-            if (PlayerPrefs.HasKey("Item" + item.id))
+            if (PlayerPrefs.HasKey(item.name))
             {
                 haveAhieventment.Add(item.id);
                 itemNum++;

@@ -471,7 +471,7 @@ public class UIGameManager : Singleton<UIGameManager>
     public void OnShare()
     {
         SoundManager.Instance.PlayEffect(SoundType.playButton);
-        UIGameManager.Instance.OnShare();
+        GameManager.Instance.OnShare();
     }
 
     public void HidePlayer()

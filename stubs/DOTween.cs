@@ -41,9 +41,9 @@ namespace DG.Tweening
                 if (t.delay > 0) { t.delay -= dt; if (t.delay > 1e-5f) continue; }
                 if (!t.begun) { t.begun = true; t.start(); }
                 t.elapsed += dt;
-                float k = t.duration <= 0 ? 1 : Math.Min(1, t.elapsed / t.duration);
+                float k = t.duration <= 0 || t.elapsed >= t.duration - 1e-5f ? 1 : t.elapsed / t.duration;
                 t.apply(t.ease == Ease.Linear ? k : k * (2 - k));
-                if (k >= 1 - 1e-5f)
+                if (k == 1)
                 {
                     tweens.Remove(t);
                     t.onComplete?.Invoke();
