@@ -1,8 +1,11 @@
+using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
+using UnityEngine.UI;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -39,9 +42,45 @@ public static class H
         return go;
     }
 
-    public static T Add<T>(string name, bool active = true) where T : Component, new()
+    /// <summary>An empty level with no tutorial, for a puzzle's objects.</summary>
+    public static UIGameManager Level(int level = 3)
     {
-        return Obj(name, active).AddComponent<T>();
+        return Game(("CurrentLevel", level), ("Tutorial", 1));
+    }
+
+    /// <summary>Named objects in the level; a leading '-' makes one start hidden.</summary>
+    public static GameObject[] Objs(string names)
+    {
+        return names.Split(' ').Select(n => Obj(n.TrimStart('-'), !n.StartsWith("-"))).ToArray();
+    }
+
+    public static GameObject O(string name)
+    {
+        return UIGameManager.Instance.GetObj(name);
+    }
+
+    /// <summary>
+    /// A script on a named object (with an Image and a CanvasGroup) whose empty object, transform,
+    /// image, canvas group and sprite fields get objects named after the fields, as the scene
+    /// would set them; the fields named in hidden start hidden.
+    /// </summary>
+    public static T Put<T>(string name, params string[] hidden) where T : Component, new()
+    {
+        GameObject go = Obj(name, false);
+        go.AddComponent<Image>();
+        go.AddComponent<CanvasGroup>();
+        T c = go.AddComponent<T>();
+        foreach (FieldInfo f in typeof(T).GetFields(BindingFlags.Public | BindingFlags.Instance).Where(f => f.GetValue(c) == null))
+        {
+            GameObject value = f.FieldType == typeof(Sprite) ? null : Obj(f.Name, !hidden.Contains(f.Name));
+            if (f.FieldType == typeof(GameObject)) f.SetValue(c, value);
+            if (f.FieldType == typeof(Transform)) f.SetValue(c, value.transform);
+            if (f.FieldType == typeof(Image)) f.SetValue(c, value.AddComponent<Image>());
+            if (f.FieldType == typeof(CanvasGroup)) f.SetValue(c, value.AddComponent<CanvasGroup>());
+            if (f.FieldType == typeof(Sprite)) f.SetValue(c, Scenes.Art(f.Name));
+        }
+        go.SetActive(true);
+        return c;
     }
 
     public static void Tap(GameObject go)
@@ -55,18 +94,24 @@ public static class H
         Prop prop = Scenes.Make(item, null).AddComponent<Prop>();
         prop.itemSprite = Scenes.Art(item);
         Assert.True(ItemPack.Instance.PutIn(prop));
-        return ItemPack.Instance.itemGrids.Last(g => g.HaveItem());
+        return ItemPack.Instance.itemGrids.First(g => g.HaveItem() && g.GetItem() == prop.itemSprite);
     }
 
-    /// <summary>Presses the slot, moves over the target, lets go there.</summary>
-    public static void Drop(ItemGrid grid, GameObject target)
+    /// <summary>Presses the slot, moves over the target (or runs the target's own pointer-enter registrar), lets go there.</summary>
+    public static void Drop(ItemGrid grid, GameObject target, Action enter = null)
     {
         ExecuteEvents.Execute(grid.gameObject, pointer, ExecuteEvents.pointerDownHandler);
         Input.mousePosition = target.transform.position;
         Engine.Step();
-        ExecuteEvents.Execute(target, pointer, ExecuteEvents.pointerEnterHandler);
+        if (enter != null) enter(); else ExecuteEvents.Execute(target, pointer, ExecuteEvents.pointerEnterHandler);
         ExecuteEvents.Execute(grid.gameObject, pointer, ExecuteEvents.pointerUpHandler);
         ExecuteEvents.Execute(target, pointer, ExecuteEvents.pointerExitHandler);
+    }
+
+    /// <summary>Drops a new item of that name on the target.</summary>
+    public static void Use(string item, Component target, Action enter = null)
+    {
+        Drop(Give(item), target.gameObject, enter);
     }
 
     public static string[] Pack()
