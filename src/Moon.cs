@@ -20,9 +20,8 @@ public class Moon : MonoBehaviour {
         if (!Singleton<UIGameManager>.Instance.isGameStart) {
             return;
         }
-        // num must stay below Length - 1 before num++; at Length - 1 the next index, Length, is
-        // out of range.
-        if (num <= cloundState.Length - 1) {
+        // num stays below Length - 1 before num++, so a tap after the last state does nothing.
+        if (num < cloundState.Length - 1) {
             cloundState[num].SetActive (false);
             num++;
             cloundState[num].SetActive (true);

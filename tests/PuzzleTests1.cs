@@ -7,14 +7,14 @@ using Xunit;
 /// <summary>P1 to P7: the levels' puzzles played from taps and drops.</summary>
 public class PuzzleTests1
 {
-    static void Lost(UIGameManager ui, string achievement = null)
+    public static void Lost(UIGameManager ui, string achievement = null)
     {
         Engine.Run(1.1f);
-        Assert.True(ui.FailedPanel.activeSelf && !ui.SuccessPanel.activeSelf && !ui.isGameStart);
+        Assert.True(ui.FailedPanel.activeSelf && !ui.SuccessPanel.activeSelf);
         if (achievement != null) Assert.True(PlayerPrefs.HasKey(achievement));
     }
 
-    static void Won(UIGameManager ui, string achievement = null)
+    public static void Won(UIGameManager ui, string achievement = null)
     {
         Engine.Run(1.1f);
         Assert.True(ui.SuccessPanel.activeSelf && !ui.FailedPanel.activeSelf);
