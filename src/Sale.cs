@@ -10,9 +10,8 @@ public class Sale : MonoBehaviour
     {
         if (!UIGameManager.Instance.isGameStart)
             return;
-        // Both conditions test the same object, so the second inner branch can run only if the
-        // first left it active.
-        if (UIGameManager.Instance.GetObj("EggNPCHave").activeSelf || UIGameManager.Instance.GetObj("EggNPCHave").activeSelf)
+        // Either egg NPC in sight catches the player; with neither, the prop goes into the pack.
+        if (UIGameManager.Instance.GetObj("EggNPCHave").activeSelf || UIGameManager.Instance.GetObj("EggNPC").activeSelf)
         {
             
             if (UIGameManager.Instance.GetObj("EggNPCHave").activeSelf)
@@ -22,7 +21,7 @@ public class Sale : MonoBehaviour
                 UIGameManager.Instance.OpenObj("EggNPCHaveFind");
                 UIGameManager.Instance.GameOver();
             }
-            if (UIGameManager.Instance.GetObj("EggNPCHave").activeSelf)
+            if (UIGameManager.Instance.GetObj("EggNPC").activeSelf)
             {
                 UIGameManager.Instance.isGameStart = false;
                 UIGameManager.Instance.CloseObj("EggNPC");
