@@ -136,4 +136,133 @@ public class PuzzleTests4
         Assert.True(H.O("TeacherDiscovery").activeSelf && !H.O("Teacher").activeSelf);
         PuzzleTests1.Lost(ui);
     }
+
+    static LittleDesk Desk()
+    {
+        return H.Put<LittleDesk>("LittleDesk", "door", "teacher", "teacherWatchBook", "playerTurn", "book", "womenTeacher", "womenTeacherEat", "womenTeacherFind", "playerEnd");
+    }
+
+    [Fact]
+    public void ThreeCoinsBuyMeatForTheCoinKing()
+    {
+        UIGameManager ui = H.Level();
+        for (int i = 0; i < 3; i++)
+        {
+            Coin coin = H.Put<Coin>("Coin" + i);
+            (coin.scene, coin.propType, coin.itemSprite) = (ui.scene, PropType.金币, Scenes.Art("硬币"));
+            H.Tap(coin.gameObject);
+        }
+        DestoryProp last = H.Put<DestoryProp>("Coin3");
+        (last.propType, last.itemSprite) = (PropType.金币, Scenes.Art("硬币"));
+        H.Tap(last.gameObject);
+        Engine.Step();
+        Assert.True(last == null && ui.scene.Coin == 3);
+        Assert.Equal(Enumerable.Repeat("硬币", 4), H.Pack());
+        ShopMeat meat = H.Put<ShopMeat>("ShopMeat", "meat");
+        ShopVegetables vegetables = H.Put<ShopVegetables>("ShopVegetables", "vegetables");
+        H.Drop(ItemPack.Instance.itemGrids[0], meat.gameObject);
+        Assert.False(meat.meat.activeSelf);
+        H.Drop(ItemPack.Instance.itemGrids[1], meat.gameObject);
+        H.Drop(ItemPack.Instance.itemGrids[2], meat.gameObject);
+        H.Drop(ItemPack.Instance.itemGrids[2], vegetables.gameObject);
+        Assert.True(meat.meat.activeSelf && meat.coinCount == 2 && vegetables.vegetables.activeSelf);
+        ItemPack.Instance.itemGrids[0].TakeAway();
+        LittleDesk desk = Desk();
+        H.Use("一碗肉", desk);
+        Assert.True(desk.door.activeSelf && desk.playerTurn.activeSelf && !ui.isGameStart);
+        Engine.Run(4);
+        Assert.True(desk.teacherWatchBook.activeSelf);
+        PuzzleTests1.Won(ui, "硬币大王");
+        Assert.True(ui.successLittleAchievement.activeSelf);
+    }
+
+    [Fact]
+    public void DeskDishesWithAndWithoutCoins()
+    {
+        UIGameManager ui = H.Level();
+        ui.scene.Coin = 3;
+        LittleDesk desk = Desk();
+        H.Use("一碗菜", desk);
+        Engine.Run(3.5f);
+        Assert.True(desk.womenTeacherFind.activeSelf && desk.playerEnd.gameObject.activeSelf);
+        PuzzleTests1.Lost(ui, "失败之女老师恶魔");
+        Assert.True(ui.failLittleAchievement.activeSelf);
+
+        ui = H.Level();
+        desk = Desk();
+        H.Use("杂志", desk);
+        Engine.Run(4);
+        Assert.True(desk.teacherWatchBook.activeSelf && !desk.door.activeSelf);
+        PuzzleTests1.Won(ui);
+        Assert.False(ui.successLittleAchievement.activeSelf);
+    }
+
+    [Fact]
+    public void ThinkEndsByTheEggThatWasCooked()
+    {
+        foreach (var egg in new[] { ("毛蛋", 1, "即将出生的鸡宝宝"), ("臭蛋", 2, "臭鸡蛋"), ("土鸡蛋", 0, null) })
+        {
+            UIGameManager ui = H.Level();
+            H.Objs("PlayerTui -PlayerSmile -PlayerAngle Think -rightBtn");
+            H.O("PlayerTui").AddComponent<Image>();
+            Think think = H.Put<Think>("Think");
+            think.gameObjects = H.Objs("Step0 -Step1 -Step2 -Step3");
+            H.Use("植物油", think);
+            Assert.True(H.O("PlayerSmile").activeSelf);
+            Engine.Run(1);
+            Assert.True(H.O("Step1").activeSelf && !H.O("Step0").activeSelf && !H.O("PlayerSmile").activeSelf);
+            H.Use("白糖", think);
+            Assert.False(H.O("PlayerSmile").activeSelf);
+            think.gameObjects[1].SetActive(false);
+            think.gameObjects[3].SetActive(true);
+            ItemPack.Instance.itemGrids[1].TakeAway();
+            H.Use(egg.Item1, think);
+            Assert.Equal(egg.Item2, PlayerPrefs.GetInt("Egg"));
+            Assert.True(H.O(egg.Item2 == 0 ? "PlayerSmile" : "PlayerAngle").activeSelf && !H.O("Think").activeSelf);
+            Engine.Run(3);
+            Assert.True(H.O("PlayerTui").transform.position == think.end2.position);
+            PuzzleTests1.Won(ui, "成功之厨师王");
+            if (egg.Item3 != null) Assert.True(PlayerPrefs.HasKey(egg.Item3));
+        }
+    }
+
+    [Fact]
+    public void MarketStallsAndTheEggNpc()
+    {
+        foreach (string npc in new[] { "EggNPCHave", "EggNPC" })
+        {
+            UIGameManager ui = H.Level();
+            H.Objs("-EggNPCHave -EggNPC -EggNPCHaveFind -EggNPCFind MostPeople");
+            H.O(npc).SetActive(true);
+            H.Put<Sale>("Sale").Action();
+            Assert.True(H.O(npc + "Find").activeSelf && !H.O(npc).activeSelf);
+            PuzzleTests1.Lost(ui);
+        }
+        H.Level();
+        H.Objs("-EggNPCHave -EggNPC MostPeople -LeftSale -MostPeople1 EggGuiZi1 -EggGuiZi2 -Panel PlayerTui");
+        Sale sale = H.Put<Sale>("Sale");
+        sale.gameObject.AddComponent<Prop>().itemSprite = Scenes.Art("人民币");
+        sale.Action();
+        Assert.True(H.Pack().Contains("人民币") && !H.O("MostPeople").activeSelf);
+        EggGuiZi shelf = H.Put<EggGuiZi>("EggGuiZi1");
+        shelf.prop = H.Put<Prop>("Glasses");
+        shelf.prop.itemSprite = Scenes.Art("老花镜");
+        shelf.Action();
+        shelf.Action();
+        Assert.Single(H.Pack(), "老花镜");
+        H.Use("打折旗子", shelf);
+        Assert.True(H.O("LeftSale").activeSelf && H.O("MostPeople1").activeSelf);
+        Engine.Run(2);
+        Assert.True(H.O("EggGuiZi2").activeSelf && !H.O("EggGuiZi1").activeSelf);
+        EggGuiZi second = H.Put<EggGuiZi>("EggGuiZi2");
+        H.Drop(ItemPack.Instance.itemGrids.First(g => g.GetItem().name == "老花镜"), second.gameObject);
+        Assert.True(H.O("Panel").activeSelf && H.O("Panel").transform.parent == H.O("PlayerTui").transform);
+
+        UIGameManager game = H.Level();
+        H.Objs("-PlayerEgg -EggDown EggDownSui");
+        H.Put<EggGuiZi>("EggGuiZi").Action2();
+        Engine.Run(1);
+        Assert.True(H.O("PlayerEgg").activeSelf);
+        PuzzleTests1.Lost(game, "失败之厨师帽");
+    }
 }
