@@ -104,18 +104,10 @@ public static class Scenes
         ui.rightBtn = Make("Right", t, false);
         Button(ui.rightBtn, ui.OnRight);
 
-        ui.SuccessPanel = ResultPanel("Success", t, ui);
-        ui.successIsNew = ui.SuccessPanel.transform.GetChild(0).gameObject;
-        ui.successLittleAchievement = ui.SuccessPanel.transform.GetChild(1).gameObject;
-        ui.successLittleAchievementImage = ui.successLittleAchievement.GetComponent<Image>();
-        ui.gameCompleteImage = ui.SuccessPanel.transform.GetChild(2).GetComponent<Image>();
-        Button(Make("Next", ui.SuccessPanel.transform), ui.Next);
-        ui.FailedPanel = ResultPanel("Failed", t, ui);
-        ui.failedIsNew = ui.FailedPanel.transform.GetChild(0).gameObject;
-        ui.failLittleAchievement = ui.FailedPanel.transform.GetChild(1).gameObject;
-        ui.failLittleAchievementImage = ui.failLittleAchievement.GetComponent<Image>();
-        ui.gameOverImage = ui.FailedPanel.transform.GetChild(2).GetComponent<Image>();
-        Button(Make("Reset", ui.FailedPanel.transform), ui.Reset);
+        (ui.SuccessPanel, ui.successIsNew, ui.successLittleAchievementImage, ui.gameCompleteImage) = ResultPanel("Success", t, ui, "Next", ui.Next);
+        ui.successLittleAchievement = ui.successLittleAchievementImage.gameObject;
+        (ui.FailedPanel, ui.failedIsNew, ui.failLittleAchievementImage, ui.gameOverImage) = ResultPanel("Failed", t, ui, "Reset", ui.Reset);
+        ui.failLittleAchievement = ui.failLittleAchievementImage.gameObject;
 
         ui.loadPanel = Make("LoadPanel", t, false);
         ui.notComplete = Make("NotComplete", t, false);
@@ -129,15 +121,17 @@ public static class Scenes
         return ui;
     }
 
-    static GameObject ResultPanel(string name, Transform parent, UIGameManager ui)
+    /// <summary>A result panel: its "new" badge, little achievement, ending picture, its own button and Back.</summary>
+    static (GameObject, GameObject, Image, Image) ResultPanel(string name, Transform parent, UIGameManager ui, string button, UnityAction onClick)
     {
         GameObject panel = Make(name, parent, false);
         panel.AddComponent<Image>();
-        Make("IsNew", panel.transform, false);
-        Make("LittleAchievement", panel.transform, false).AddComponent<Image>();
-        Make("Image", panel.transform).AddComponent<Image>();
+        GameObject isNew = Make("IsNew", panel.transform, false);
+        Image little = Make("LittleAchievement", panel.transform, false).AddComponent<Image>();
+        Image ending = Make("Image", panel.transform).AddComponent<Image>();
+        Button(Make(button, panel.transform), onClick);
         Button(Make("Back", panel.transform), ui.OnBackBtn);
-        return panel;
+        return (panel, isNew, little, ending);
     }
 
     static GameObject TipsPanel(Transform parent)

@@ -54,7 +54,6 @@ namespace UnityEngine.Events
     {
         readonly List<UnityAction> listeners = new List<UnityAction>();
         public void AddListener(UnityAction call) { listeners.Add(call); }
-        public void RemoveListener(UnityAction call) { listeners.Remove(call); }
         public void Invoke()
         {
             foreach (UnityAction call in listeners.ToArray()) call();
@@ -133,8 +132,6 @@ namespace UnityEngine.SceneManagement
             sceneLoaded?.Invoke(GetActiveScene(), LoadSceneMode.Single);
         }
 
-        /// <summary>Names the scene the host has just built and drops the old handlers.</summary>
-        public static void SetActive(string sceneName) { active = sceneName; }
         internal static void Reset() { active = ""; sceneLoaded = null; }
     }
 }
