@@ -70,14 +70,14 @@ public static class H
         go.AddComponent<Image>();
         go.AddComponent<CanvasGroup>();
         T c = go.AddComponent<T>();
+        Type[] objects = { typeof(GameObject), typeof(Transform), typeof(Image), typeof(CanvasGroup) };
         foreach (FieldInfo f in typeof(T).GetFields(BindingFlags.Public | BindingFlags.Instance).Where(f => f.GetValue(c) == null))
         {
-            GameObject value = f.FieldType == typeof(Sprite) ? null : Obj(f.Name, !hidden.Contains(f.Name));
-            if (f.FieldType == typeof(GameObject)) f.SetValue(c, value);
-            if (f.FieldType == typeof(Transform)) f.SetValue(c, value.transform);
-            if (f.FieldType == typeof(Image)) f.SetValue(c, value.AddComponent<Image>());
-            if (f.FieldType == typeof(CanvasGroup)) f.SetValue(c, value.AddComponent<CanvasGroup>());
             if (f.FieldType == typeof(Sprite)) f.SetValue(c, Scenes.Art(f.Name));
+            if (!objects.Contains(f.FieldType)) continue;
+            GameObject value = Obj(f.Name, !hidden.Contains(f.Name));
+            f.SetValue(c, f.FieldType == typeof(GameObject) ? value : f.FieldType == typeof(Transform) ? value.transform
+                : f.FieldType == typeof(Image) ? value.AddComponent<Image>() : (object)value.AddComponent<CanvasGroup>());
         }
         go.SetActive(true);
         return c;
