@@ -80,18 +80,18 @@ public static class Program
         return Enumerable.Range(0, parent.childCount).Select(i => parent.GetChild(i).gameObject).First(g => g.name == name);
     }
 
-    static void Tap(GameObject go)
+    public static void Tap(GameObject go)
     {
         ExecuteEvents.Execute(go, pointer, ExecuteEvents.pointerClickHandler);
     }
 
-    /// <summary>Presses a pack slot, moves over the target and lets go there.</summary>
-    static void Drag(ItemGrid grid, GameObject target)
+    /// <summary>Presses a pack slot, moves over the target (or runs the target's own pointer-enter registrar) and lets go there.</summary>
+    public static void Drag(ItemGrid grid, GameObject target, Action enter = null)
     {
         ExecuteEvents.Execute(grid.gameObject, pointer, ExecuteEvents.pointerDownHandler);
         Input.mousePosition = target.transform.position;
         Engine.Step();
-        ExecuteEvents.Execute(target, pointer, ExecuteEvents.pointerEnterHandler);
+        if (enter != null) enter(); else ExecuteEvents.Execute(target, pointer, ExecuteEvents.pointerEnterHandler);
         ExecuteEvents.Execute(grid.gameObject, pointer, ExecuteEvents.pointerUpHandler);
         ExecuteEvents.Execute(target, pointer, ExecuteEvents.pointerExitHandler);
     }

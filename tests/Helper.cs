@@ -3,7 +3,6 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
-using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
@@ -13,8 +12,6 @@ using Xunit;
 /// <summary>Builds the game as the start does, and delivers the player's input.</summary>
 public static class H
 {
-    static readonly PointerEventData pointer = new PointerEventData(null);
-
     /// <summary>A clean engine and PlayerPrefs with the given keys, then the first scene and the game screen.</summary>
     public static UIGameManager Game(params (string key, object value)[] prefs)
     {
@@ -85,7 +82,7 @@ public static class H
 
     public static void Tap(GameObject go)
     {
-        ExecuteEvents.Execute(go, pointer, ExecuteEvents.pointerClickHandler);
+        Program.Tap(go);
     }
 
     /// <summary>Puts a named item into the pack and returns its slot.</summary>
@@ -97,15 +94,9 @@ public static class H
         return ItemPack.Instance.itemGrids.First(g => g.HaveItem() && g.GetItem() == prop.itemSprite);
     }
 
-    /// <summary>Presses the slot, moves over the target (or runs the target's own pointer-enter registrar), lets go there.</summary>
     public static void Drop(ItemGrid grid, GameObject target, Action enter = null)
     {
-        ExecuteEvents.Execute(grid.gameObject, pointer, ExecuteEvents.pointerDownHandler);
-        Input.mousePosition = target.transform.position;
-        Engine.Step();
-        if (enter != null) enter(); else ExecuteEvents.Execute(target, pointer, ExecuteEvents.pointerEnterHandler);
-        ExecuteEvents.Execute(grid.gameObject, pointer, ExecuteEvents.pointerUpHandler);
-        ExecuteEvents.Execute(target, pointer, ExecuteEvents.pointerExitHandler);
+        Program.Drag(grid, target, enter);
     }
 
     /// <summary>Drops a new item of that name on the target.</summary>
