@@ -85,6 +85,14 @@ public static class H
         Program.Tap(go);
     }
 
+    /// <summary>A collectable prop in the level whose item has the given name.</summary>
+    public static Prop Item(string name, string item)
+    {
+        Prop prop = Put<Prop>(name);
+        prop.itemSprite = Scenes.Art(item);
+        return prop;
+    }
+
     /// <summary>Puts a named item into the pack and returns its slot.</summary>
     public static ItemGrid Give(string item)
     {

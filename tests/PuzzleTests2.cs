@@ -110,8 +110,7 @@ public class PuzzleTests2
         H.Level();
         Tree tree = Woods();
         H.Objs("-PlayerTake -PlayerCut TreeGood -TreeBad -Player");
-        tree.prop = H.Put<Prop>("AxeHead");
-        tree.prop.itemSprite = Scenes.Art("斧头头");
+        tree.prop = H.Item("AxeHead", "斧头头");
         H.Use("斧头", tree);
         Engine.Run(0.85f);
         Assert.True(H.O("TreeBad").activeSelf && !H.O("TreeGood").activeSelf && H.Pack().Contains("斧头头"));
@@ -162,8 +161,7 @@ public class PuzzleTests2
         UIGameManager ui = H.Level();
         BirdHome nest = H.Put<BirdHome>("Nest");
         nest.gameObjects = H.Objs("Bird -BirdFly -Bird2 -Teacher -TeacherTurn Player -PlayerTurn -Whistle -BirdHomeDown -Riband BirdHome");
-        nest.prop = H.Put<Prop>("WhistleProp");
-        nest.prop.itemSprite = Scenes.Art("哨子");
+        nest.prop = H.Item("WhistleProp", "哨子");
         H.Use("蚯蚓", nest, nest.EnterAction1);
         Assert.True(H.O("BirdFly").activeSelf && !H.O("Bird").activeSelf && H.Pack().Length == 0);
         H.Use("小石头", nest, nest.EnterAction1);

@@ -77,8 +77,7 @@ public class PuzzleTests3
         H.Tap(left.gameObject);
         Assert.Equal(new[] { "梯子" }, H.Pack());
         LadderArea shelf = H.Put<LadderArea>("LeftHuoJia", "ladder");
-        shelf.prop = H.Put<Prop>("Cart");
-        shelf.prop.itemSprite = Scenes.Art("推车");
+        shelf.prop = H.Item("Cart", "推车");
         H.Drop(ItemPack.Instance.itemGrids[0], shelf.gameObject);
         Assert.True(shelf.ladder.activeSelf && H.O("PlayerGou").activeSelf);
         Engine.Run(1);
@@ -197,8 +196,7 @@ public class PuzzleTests3
         shelf = H.Put<LadderArea>("Son");
         shelf.gameObjects = H.Objs("-SonUp Basketball Player -PlayerUp PlayerUpEnd Ladder -LadderBad");
         H.O("Ladder").AddComponent<Image>();
-        shelf.prop = H.Put<Prop>("Ball");
-        shelf.prop.itemSprite = Scenes.Art("篮球");
+        shelf.prop = H.Item("Ball", "篮球");
         H.Use("班主任儿子", shelf);
         Engine.Run(1);
         Assert.True(!H.O("Basketball").activeSelf && H.Pack().Contains("篮球"));

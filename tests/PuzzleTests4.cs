@@ -14,8 +14,7 @@ public class PuzzleTests4
         Sun sun = H.Put<Sun>("SunArea", "rain");
         sun.gameObjects = H.Objs("Sun -CloundBad CloundGood -BlackRain BlackRainStart BlackRainEnd");
         sun.gameObjects[3].AddComponent<CanvasGroup>();
-        sun.prop = H.Put<Prop>("SunProp");
-        sun.prop.itemSprite = Scenes.Art("太阳");
+        sun.prop = H.Item("SunProp", "太阳");
         sun.Action();
         Assert.True(sun.rain.activeSelf && sun.isRain && H.O("CloundBad").activeSelf && !H.O("Sun").activeSelf);
         Assert.Equal(new[] { "太阳" }, H.Pack());
@@ -53,8 +52,7 @@ public class PuzzleTests4
         UIGameManager ui = H.Level();
         River river = H.Put<River>("River");
         river.gameObjects = H.Objs("-PlayerDown");
-        river.prop = H.Put<Prop>("Water");
-        river.prop.itemSprite = Scenes.Art("满水的木桶");
+        river.prop = H.Item("Water", "满水的木桶");
         H.Use("木桶", river, river.EnterAction);
         Assert.Equal(new[] { "满水的木桶" }, H.Pack());
         river.Action();
@@ -83,8 +81,7 @@ public class PuzzleTests4
         H.Level();
         Grass grass = H.Put<Grass>("Grass", "rope");
         Cactus cactus = H.Put<Cactus>("Cactus");
-        cactus.prop = H.Put<Prop>("Needle");
-        cactus.prop.itemSprite = Scenes.Art("刺");
+        cactus.prop = H.Item("Needle", "刺");
         YeZi leaves = H.Put<YeZi>("YeZi", "shuDui");
         H.Use("扫帚", leaves);
         Assert.True(leaves.gameObject.activeSelf);
@@ -101,8 +98,7 @@ public class PuzzleTests4
         garden.gameObjects = H.Objs("Stage0 -Stage1 -Stage2 -Stage3 -Stage4");
         garden.showItem = H.Objs("Teacher -TeacherDiscovery -TeacherTurn TeacherEnd");
         garden.showItem[1].transform.position = new Vector3(500, 0, 0);
-        garden.prop = H.Put<Prop>("Bucket");
-        garden.prop.itemSprite = Scenes.Art("木桶");
+        garden.prop = H.Item("Bucket", "木桶");
         return garden;
     }
 
@@ -245,8 +241,7 @@ public class PuzzleTests4
         sale.Action();
         Assert.True(H.Pack().Contains("人民币") && !H.O("MostPeople").activeSelf);
         EggGuiZi shelf = H.Put<EggGuiZi>("EggGuiZi1");
-        shelf.prop = H.Put<Prop>("Glasses");
-        shelf.prop.itemSprite = Scenes.Art("老花镜");
+        shelf.prop = H.Item("Glasses", "老花镜");
         shelf.Action();
         shelf.Action();
         Assert.Single(H.Pack(), "老花镜");
