@@ -17,9 +17,10 @@ public class DragEvent : MonoBehaviour, IPointerEnterHandler, IPointerExitHandle
     }
 
     /// <summary>
-    /// 子类判断道具，接受时调用base
+    /// 子类判断道具，接受时调用base：用掉手中的道具
     /// </summary>
     public virtual void PlayAction()
     {
+        UIGameManager.Instance.currentItemGrid.TakeAway();
     }
 }

@@ -41,7 +41,7 @@ public class ItemGrid : MonoBehaviour, IPointerDownHandler, IPointerUpHandler
 
     public void OnPointerDown(PointerEventData eventData)
     {
-        if (HaveItem())
+        if (HaveItem() && UIGameManager.Instance.isGameStart)
         {
             UIGameManager.Instance.currentItemGrid = this;
         }
@@ -56,6 +56,7 @@ public class ItemGrid : MonoBehaviour, IPointerDownHandler, IPointerUpHandler
         if (UIGameManager.Instance.enterAction != null)
         {
             UIGameManager.Instance.enterAction();
+            UIGameManager.Instance.enterAction = null;
         }
         icon.transform.localPosition = Vector3.zero;
         UIGameManager.Instance.currentItemGrid = null;

@@ -67,9 +67,8 @@ public class LadderArea : DragEvent
     private IEnumerator Delety()
     {
         yield return new WaitForSeconds(1f);
-        // The flag is cleared again after the 1s wait, so input stays disabled after the son is
-        // hidden.
-        Singleton<UIGameManager>.Instance.isGameStart = false;
+        // Input resumes after the 1s wait, once the son is hidden.
+        Singleton<UIGameManager>.Instance.isGameStart = true;
         CloseObj("SonUp");
         CloseObj("Basketball");
         Singleton<ItemPack>.Instance.PutIn(prop);

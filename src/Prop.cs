@@ -35,4 +35,11 @@ public class Prop : DragEvent, IPointerClickHandler
             gameObject.SetActive(false);
         }
     }
+
+    /// <summary>
+    /// 子类对任何道具都先调用base，接受的道具由子类自己用掉
+    /// </summary>
+    public override void PlayAction()
+    {
+    }
 }

@@ -39,7 +39,7 @@ public static class Program
         Console.WriteLine("  tip panel shows: " + ui.tipPanel.GetComponent<TipPanel>().itemImage.sprite);
         Step("drag the scissors onto the beer", () => Drag(grids[0], Find(level, "Beer")));
         Step("tap the broom", () => Tap(Find(level, "SaoZhou")));
-        Step("drag the broom onto the razor", () => Drag(grids[1], Find(level, "Rubsh")));
+        Step("drag the broom onto the razor", () => Drag(grids[0], Find(level, "Rubsh")));
         Step("give the beer", () => Tap(Find(level, "PoolBeer")));
         Engine.Run(7);
         Console.WriteLine("  after 7 s: success panel " + On(ui.SuccessPanel) + ", failed panel " + On(ui.FailedPanel)

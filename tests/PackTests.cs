@@ -39,12 +39,15 @@ public class PackTests
         Assert.True(ui.GetObj("PoolBeer").activeSelf);
         Assert.True(ui.GetObj("Rubsh").activeSelf);
         Assert.Null(ui.currentItemGrid);
+        Assert.Equal(new[] { "扫帚" }, H.Pack());
+        ui.HideItemPack();
+        Assert.True(ui.ItemPack.activeSelf);
 
         H.Drop(broom, ui.GetObj("Rubsh"));
         Assert.False(ui.GetObj("Rubsh").activeSelf);
-        Assert.Equal(new[] { "剪刀" }, H.Pack());
+        Assert.Empty(H.Pack());
         ui.HideItemPack();
-        Assert.True(ui.ItemPack.activeSelf);
+        Assert.False(ui.ItemPack.activeSelf);
     }
 
     [Fact]

@@ -193,9 +193,11 @@ public class PuzzleTests1
         Assert.Equal(8, slots[1].num);
         H.Use("数字7", slots[2]);
         Assert.True(slots[0].red.activeSelf && ui.isGameStart);
+        Assert.Equal(new[] { "数字1" }, H.Pack());
         H.Tap(slots[0].one);
         Assert.False(slots[0].red.activeSelf || slots[0].littleOne.activeSelf || slots[0].one.activeSelf || slots[0].isHave);
-        H.Drop(ItemPack.Instance.itemGrids[4], slots[0].gameObject);
+        Assert.Equal(new[] { "数字1", "数字1" }, H.Pack());
+        H.Drop(ItemPack.Instance.itemGrids[1], slots[0].gameObject);
         Assert.True(slots[0].one.activeSelf && slots[0].red.activeSelf && slots[0].isHave);
     }
 }

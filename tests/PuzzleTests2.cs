@@ -47,12 +47,14 @@ public class PuzzleTests2
         foreach (string item in new[] { "植物油", "番茄", "白糖", "乌鸡蛋" })
         {
             H.Use(item, pot);
-            ItemPack.Instance.itemGrids[0].TakeAway();
         }
         Assert.True(H.O("Good").activeSelf && !H.O("Sugar1").activeSelf && !ui.isGameStart);
+        H.Use("番茄", pot);
+        Assert.Equal(new[] { "番茄" }, H.Pack());
         Engine.Run(0.8f);
         Assert.True(H.O("PlayerTake4").activeSelf && pot.GetComponent<CanvasGroup>().alpha == 0);
         PuzzleTests1.Won(ui, "成功之厨师王");
+        Assert.False(PlayerPrefs.HasKey("失败之厨师帽"));
 
         ui = H.Level();
         pot = Kitchen();

@@ -133,8 +133,10 @@ public class PuzzleTests3
         Assert.True(weak.weakMen.activeSelf && weak.player.activeSelf && weak.canvas.alpha == 0);
         Assert.Equal(new[] { "文弱男" }, H.Pack());
         WomenTeacher women = H.Put<WomenTeacher>("WomenTeacher", "womenTeacherUp", "womenTeacherTurn", "opendoor");
+        H.Drop(ItemPack.Instance.itemGrids[0], women.gameObject);
         H.Use("作业本", women);
         Assert.False(ui.isGameStart || women.hand.activeSelf);
+        Assert.Equal(new[] { "文弱男" }, H.Pack());
         Engine.Run(1.5f);
         Assert.True(ui.isGameStart && !women.gameObject.activeSelf && !women.canvas.gameObject.activeSelf);
         TestPaper paper = H.Put<TestPaper>("TestPaper", "womenTeacherSit");
@@ -194,13 +196,19 @@ public class PuzzleTests3
         Assert.True(H.O("PlayerTui").activeSelf);
 
         shelf = H.Put<LadderArea>("Son");
-        shelf.gameObjects = H.Objs("-SonUp Basketball Player -PlayerUp PlayerUpEnd Ladder -LadderBad");
-        H.O("Ladder").AddComponent<Image>();
+        shelf.gameObjects = H.Objs("-SonUp Basketball");
         shelf.prop = H.Item("Ball", "篮球");
         H.Use("班主任儿子", shelf);
         Engine.Run(1);
-        Assert.True(!H.O("Basketball").activeSelf && H.Pack().Contains("篮球"));
-        ui.isGameStart = true;
+        Assert.True(!H.O("Basketball").activeSelf && ui.isGameStart);
+        H.Drop(ItemPack.Instance.itemGrids.First(g => g.HaveItem() && g.GetItem().name == "篮球"), Stunner().gameObject);
+        Engine.Run(2);
+        PuzzleTests1.Won(ui, "成功之鸡你太美");
+
+        ui = H.Level();
+        shelf = H.Put<LadderArea>("LadderArea");
+        shelf.gameObjects = H.Objs("Player -PlayerUp PlayerUpEnd Ladder -LadderBad");
+        H.O("Ladder").AddComponent<Image>();
         shelf.Action();
         Engine.Run(1);
         Assert.True(H.O("LadderBad").activeSelf && !H.O("Ladder").GetComponent<Image>().enabled);

@@ -162,7 +162,6 @@ public class PuzzleTests4
         H.Drop(ItemPack.Instance.itemGrids[2], meat.gameObject);
         H.Drop(ItemPack.Instance.itemGrids[2], vegetables.gameObject);
         Assert.True(meat.meat.activeSelf && meat.coinCount == 2 && vegetables.vegetables.activeSelf);
-        ItemPack.Instance.itemGrids[0].TakeAway();
         LittleDesk desk = Desk();
         H.Use("一碗肉", desk);
         Assert.True(desk.door.activeSelf && desk.playerTurn.activeSelf && !ui.isGameStart);
@@ -211,7 +210,6 @@ public class PuzzleTests4
             Assert.False(H.O("PlayerSmile").activeSelf);
             think.gameObjects[1].SetActive(false);
             think.gameObjects[3].SetActive(true);
-            ItemPack.Instance.itemGrids[1].TakeAway();
             H.Use(egg.Item1, think);
             Assert.Equal(egg.Item2, PlayerPrefs.GetInt("Egg"));
             Assert.True(H.O(egg.Item2 == 0 ? "PlayerSmile" : "PlayerAngle").activeSelf && !H.O("Think").activeSelf);

@@ -64,7 +64,6 @@ public class PuzzleTests5
         Assert.Equal(new Vector2(1, 0).ToString(), images[0].GetComponent<RectTransform>().pivot.ToString());
         Assert.Equal(-90f, images[0].transform.eulerAngles.z);
 
-        foreach (ItemGrid grid in ItemPack.Instance.itemGrids) grid.TakeAway();
         GameObject[] picture = H.Objs("Screw1 Screw2 Einstein EndPosition -EinsteinDown");
         picture[3].transform.position = new Vector3(0, -400, 0);
         Screw first = H.Put<Screw>("Screw1Area"), second = H.Put<Screw>("Screw2Area");
@@ -122,13 +121,18 @@ public class PuzzleTests5
             Engine.Run(4);
             Assert.Equal(-300f, flower.bg.localPosition.x);
             if (glue) H.Use("胶水", flower, flower.EnterSunFlower4);
+            else
+            {
+                H.Use("剪刀", flower, flower.EnterSunFlower4);
+                H.Drop(H.Give("胶水"), flower.bg.gameObject, () => { });
+            }
             flower.Action2();
             Engine.Run(4.2f);
             flower.Action3();
             Engine.Run(4.2f);
             Assert.Equal(-900f, flower.bg.localPosition.x);
             H.Use("胶水", flower, flower.EnterSunFlower4);
-            Assert.Single(H.Pack());
+            Assert.Equal(glue ? 1 : 3, H.Pack().Length);
             flower.Action4();
             Engine.Run(2);
             Assert.Equal(!glue, H.O("PlayerTurn").activeSelf);
