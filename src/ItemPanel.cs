@@ -42,10 +42,13 @@ public class ItemPanel : MonoBehaviour
     /// </summary>
     public void OnEnable()
     {
-        // Reopening the panel resets the page number, but Start does not run again, so buttons and
-        // page positions are left as they were.
+        // Reopening the panel goes back to page 1 with its page text and buttons, as Start leaves
+        // them; the page positions are left as they were.
         ItemManager.Instance.currentPage = 1;
         ChangeLevel();
+        ChangePage();
+        lastBtn.SetActive(false);
+        nextBtn.SetActive(true);
         // itemNum is only as fresh as the last UpdateDta call. It is not refreshed here.
         ItemNum.text = ItemManager.Instance.itemNum + "/" + ItemManager.Instance.itemNumAll;
     }

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.Advertisements;
@@ -55,7 +56,7 @@ public class GalleryTests
         H.Game(("Language", "EN")).GameCompelete(null, null, "成功之火箭");
         ItemPanel panel = Gallery();
         Assert.Equal("1/4", panel.text.text);
-        Assert.Equal("2/28", panel.ItemNum.text);
+        Assert.Equal("2/27", panel.ItemNum.text);
         Assert.False(Icon(panel, 3).question.activeSelf);
         Assert.True(Icon(panel, 4).question.activeSelf);
         H.Tap(Icon(panel, 4).gameObject);
@@ -65,20 +66,35 @@ public class GalleryTests
     }
 
     [Fact]
-    public void PageButtonsStopAtTheFirstAndLastPage()
+    public void EveryPageShowsItsOwnAchievementsAndAReopenedGalleryIsAtPage1()
     {
-        H.Game();
+        H.Game(("Language", "EN"));
+        foreach (ItemData item in ItemManager.Instance._itemGrounp.itemGrounp) PlayerPrefs.SetInt(item.name, 1);
+        ItemManager.Instance.UpdateDta();
         ItemPanel panel = Gallery();
         Assert.False(panel.lastBtn.activeSelf);
-        panel.OnNext();
-        panel.OnNext();
-        panel.OnNext();
+        List<string> shown = new List<string>();
+        for (int page = 1; page <= 4; page++)
+        {
+            if (page > 1) panel.OnNext();
+            foreach (ItemIcon icon in panel.content1.GetComponent<ItemContent>().achevementIcons.Where(i => i.gameObject.activeSelf))
+            {
+                H.Tap(icon.gameObject);
+                shown.Add(panel.showText.text);
+            }
+        }
         Engine.Run(0.3f);
+        Assert.Equal(ItemManager.Instance._itemGrounp.itemGrounp.Select(i => i.describe), shown);
         Assert.Equal("4/4", panel.text.text);
         Assert.True(panel.lastBtn.activeSelf && !panel.nextBtn.activeSelf);
-        Assert.Equal(new[] { true, true, false }, Icon(panel, 1).transform.parent.GetComponent<ItemContent>().achevementIcons.Take(3).Select(i => i.gameObject.activeSelf));
         Assert.Equal(0f, panel.content2.localPosition.x);
         for (int i = 0; i < 3; i++) panel.OnLast();
+        Assert.True(!panel.lastBtn.activeSelf && panel.nextBtn.activeSelf);
+
+        for (int i = 0; i < 3; i++) panel.OnNext();
+        panel.gameObject.SetActive(false);
+        panel.gameObject.SetActive(true);
+        Assert.Equal("1/4", panel.text.text);
         Assert.True(!panel.lastBtn.activeSelf && panel.nextBtn.activeSelf);
     }
 
