@@ -21,6 +21,9 @@ public class GasCooker : DragEvent {
     public GameObject NPC3; // 煮菜的人被炸飞.    
     public GameObject NPC4; // 煮菜的人被炸飞.    
     public void ClickPlayAction () {
+        if (!Singleton<UIGameManager>.Instance.isGameStart) {
+            return;
+        }
         //玩家做饮食灾难
         if (flourSan.activeSelf) {
             Singleton<UIGameManager>.Instance.isGameStart = false;

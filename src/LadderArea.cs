@@ -108,6 +108,7 @@ public class LadderArea : DragEvent
         {
             return;
         }
+        Singleton<UIGameManager>.Instance.isGameStart = false;
         CloseObj("Player");
         OpenObj("PlayerUp");
         GetObj("PlayerUp").transform.DOMove(GetObj("PlayerUpEnd").transform.position,1).OnComplete(()=>

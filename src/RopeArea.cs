@@ -46,11 +46,16 @@ public class RopeArea : DragEvent, IPointerClickHandler
     }
 
     /// <summary>
-    /// Taps do nothing until the rope is placed. Without the weak man, the player slides down for
-    /// 2s and back for 1s, then fails. With him, the player climbs and succeeds.
+    /// Taps do nothing until the rope is placed, or once the game has stopped. Without the weak
+    /// man, the player slides down for 2s and back for 1s, then fails. With him, the player climbs
+    /// and succeeds.
     /// </summary>
     public void ClickPlayerAction()
     {
+        if (!Singleton<UIGameManager>.Instance.isGameStart)
+        {
+            return;
+        }
         if(rope.activeSelf)
         {
             if(!weakMen.activeSelf)

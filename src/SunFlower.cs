@@ -15,8 +15,8 @@ public class SunFlower : MonoBehaviour
     public GameObject[] gameObjects;
     public Transform[] playerMove;
     /// <summary>
-    /// Each isActionN is set only when the previous step's background move finishes, so taps during
-    /// an animation are ignored and steps run in order.
+    /// Each isActionN is set only when the previous step's background move finishes and cleared when
+    /// its step starts, so taps during an animation are ignored and steps run in order.
     /// </summary>
     bool isAction2;
     bool isAction3;
@@ -56,6 +56,7 @@ public class SunFlower : MonoBehaviour
     {
         if (isAction2)
         {
+            isAction2 = false;
             StartCoroutine(TeacherAnimation());
             CloseGameObject("PlayerShake");
             GetGameObject("PlayerFly").transform.position = GetGameObject("PlayerShake").transform.position;
@@ -67,7 +68,6 @@ public class SunFlower : MonoBehaviour
                 OpenGameObject("PlayerShake");
                 bg.DOLocalMove(posArray[2], 2).OnComplete(() =>
                 {
-                    isAction2 = false;
                     isAction3 = true;
                 });
             });
@@ -78,6 +78,7 @@ public class SunFlower : MonoBehaviour
     {
         if (isAction3)
         {
+            isAction3 = false;
             StartCoroutine(TeacherAnimation());
             CloseGameObject("PlayerShake");
             GetGameObject("PlayerFly").transform.position = GetGameObject("PlayerShake").transform.position;
@@ -95,7 +96,6 @@ public class SunFlower : MonoBehaviour
                 }
                 bg.DOLocalMove(posArray[3], 2).OnComplete(() =>
                 {
-                    isAction3 = false;
                     isAction4 = true;
                 });
             });
@@ -104,8 +104,10 @@ public class SunFlower : MonoBehaviour
     }
     public void Action4()
     {
-        if (isAction4)
+        // The ending runs once: it stops the game, and a later tap finds it stopped.
+        if (isAction4 && UIGameManager.Instance.isGameStart)
         {
+            UIGameManager.Instance.isGameStart = false;
             StartCoroutine(TeacherAnimation());
             // Success depends on the Glue object being active, not on haveGlue; EnterAction sets
             // both together.

@@ -41,6 +41,8 @@ public class TopOrDown : MonoBehaviour , IPointerClickHandler
     {
         if(gameObject.name == "TopStairs")
         {
+            // This object is shown once per trip up, so its own tempNum counts the trips.
+            tempNum++;
             teacher.SetActive(false);
 
             muscle.SetActive(false);

@@ -173,10 +173,13 @@ public class UIGameManager : Singleton<UIGameManager>
     }
     private void Update()
     {
+#if UNITY_EDITOR
+        // The D key clears saved progress in the editor only, never on a player's device.
         if (Input.GetKeyDown(KeyCode.D))
         {
             PlayerPrefs.DeleteAll();
         }
+#endif
         if (currentItemGrid != null && isGameStart)
         {
             // While the game runs, the held item's icon follows the pointer in world space, 0.3

@@ -20,6 +20,9 @@ public class ScreenTests
         Assert.Equal(new Vector3(700, 0, 0), ui.scene.bg.transform.localPosition);
         Assert.True(ui.TutorialPanel.activeSelf);
         Assert.Equal("bgm", SoundManager.Instance.bgmSource.clip.name);
+        Input.PressKey(KeyCode.D);
+        Engine.Step();
+        Assert.Equal(22, PlayerPrefs.GetInt("CurrentLevel"));
     }
 
     [Theory]
