@@ -14,7 +14,7 @@ public class TopOrDown : MonoBehaviour , IPointerClickHandler
 
     public GameObject womenTeacher;
 
-    int tempNum = 0;
+    int topNum = 0;
     public void OnPointerClick(PointerEventData eventData)
     {
         if(!Singleton<UIGameManager>.Instance.isGameStart)
@@ -23,8 +23,8 @@ public class TopOrDown : MonoBehaviour , IPointerClickHandler
         }
         if(down.activeSelf)
         {
-            // tempNum counts switches from down to top, so it equals 1 only on the first trip up.
-            tempNum++;
+            // topNum counts switches from down to top, so it equals 1 only on the first trip up.
+            topNum++;
             top.SetActive(true);
             down.SetActive(false);
             return;
@@ -41,8 +41,8 @@ public class TopOrDown : MonoBehaviour , IPointerClickHandler
     {
         if(gameObject.name == "TopStairs")
         {
-            // This object is shown once per trip up, so its own tempNum counts the trips.
-            tempNum++;
+            // This object is shown once per trip up, so its own topNum counts the trips.
+            topNum++;
             teacher.SetActive(false);
 
             muscle.SetActive(false);
@@ -59,7 +59,7 @@ public class TopOrDown : MonoBehaviour , IPointerClickHandler
                 teacher.SetActive(true);
                 // The "非酋" achievement is granted only when this unlucky roll happens on the first
                 // ascent.
-                if(tempNum==1)
+                if(topNum==1)
                 {
                     Singleton<UIGameManager>.Instance.ChangeIsNew("非酋");
                 }
