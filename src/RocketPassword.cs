@@ -47,8 +47,8 @@ public class RocketPassword : DragEvent
             // at a time.
             seven.transform.position = transform.position;
             seven.SetActive(true); //数字七显示
-            Save(); //将东西存进PlayerPrefabs中
-            CheckPassword(); //依据PlayerPrefab中的值检查火箭的密码
+            Save(); //将东西存进PlayerPrefs中
+            CheckPassword(); //依据PlayerPrefs中的值检查火箭的密码
         }
         else if (UIGameManager.Instance.currentItemGrid.GetItem().name == "数字1" && isHave == false)
         {
@@ -75,7 +75,7 @@ public class RocketPassword : DragEvent
     }
 
     /// <summary>
-    /// 存储密码信息到PlayerPrefab中
+    /// 存储密码信息到PlayerPrefs中
     /// </summary>
     public void Save()
     {
@@ -102,7 +102,7 @@ public class RocketPassword : DragEvent
     }
 
     /// <summary>
-    /// 依据PlayerPrefab中的值检查火箭的密码
+    /// 依据PlayerPrefs中的值检查火箭的密码
     /// </summary>
     public void CheckPassword()
     {
