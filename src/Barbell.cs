@@ -6,7 +6,7 @@ public class Barbell : DragEvent
     public override void PlayAction()
     {
         // This object is destroyed rather than deactivated, so it cannot be reactivated later.
-        if(Singleton<UIGameManager>.Instance.currentItemGrid.GetItem().name=="剪刀")
+        if(UIGameManager.Instance.currentItemGrid.GetItem().name=="剪刀")
         {
             base.PlayAction();
             PaperFlower.SetActive(true);

@@ -15,19 +15,19 @@ public class BasketBall : MonoBehaviour
     {
         // isGameStart is cleared before the tweens start, so a second call during the animation
         // returns here and cannot restart the sequence.
-        if (!Singleton<UIGameManager>.Instance.isGameStart)
+        if (!UIGameManager.Instance.isGameStart)
             return;
-        Singleton<UIGameManager>.Instance.isGameStart = false;
+        UIGameManager.Instance.isGameStart = false;
         //砸到电线
-        Singleton<UIGameManager>.Instance.GetObj("Basketball").transform.DOShakePosition(1,new Vector3(10,10,0)).OnComplete(() =>
+        UIGameManager.Instance.GetObj("Basketball").transform.DOShakePosition(1,new Vector3(10,10,0)).OnComplete(() =>
         {
             //回落地
-            Singleton<UIGameManager>.Instance.GetObj("Basketball").transform.DOMove(GetObj("BasketballEnd").transform.position, 2).OnComplete(() =>
+            UIGameManager.Instance.GetObj("Basketball").transform.DOMove(GetObj("BasketballEnd").transform.position, 2).OnComplete(() =>
             {
                 //结束
-                Singleton<UIGameManager>.Instance.CloseObj("Basketball");
+                UIGameManager.Instance.CloseObj("Basketball");
                 OpenObj("BasketballEnd");
-                Singleton<UIGameManager>.Instance.GameOver(null, null);
+                UIGameManager.Instance.GameOver(null, null);
             });
         });
     }
@@ -35,20 +35,20 @@ public class BasketBall : MonoBehaviour
     public void EnterAction()
     {
         // Registers PlayAction with UIGameManager as its enter action.
-        Singleton<UIGameManager>.Instance.enterAction = PlayAction;
+        UIGameManager.Instance.enterAction = PlayAction;
     }
 
     public void PlayAction()
     {
-        if (!Singleton<UIGameManager>.Instance.isGameStart)
+        if (!UIGameManager.Instance.isGameStart)
             return;
         //只有拿石头才可以
-        if (Singleton<UIGameManager>.Instance.currentItemGrid.GetItem().name == "石头")
+        if (UIGameManager.Instance.currentItemGrid.GetItem().name == "石头")
         {
-            Singleton<UIGameManager>.Instance.isGameStart = false;
+            UIGameManager.Instance.isGameStart = false;
             // The stone is taken from the item grid before it flies, so it is used up even though
             // the level then ends.
-            Singleton<UIGameManager>.Instance.currentItemGrid.TakeAway();
+            UIGameManager.Instance.currentItemGrid.TakeAway();
             CloseObj("Player");
             OpenObj("PlayerThrow");
             OpenObj("Stone");
@@ -58,15 +58,15 @@ public class BasketBall : MonoBehaviour
             {
                 //碰到电线
                 CloseObj("Stone");
-                Singleton<UIGameManager>.Instance.GetObj("Basketball").transform.DOShakePosition(1, new Vector3(10, 10, 0)).OnComplete(() =>
+                UIGameManager.Instance.GetObj("Basketball").transform.DOShakePosition(1, new Vector3(10, 10, 0)).OnComplete(() =>
                 {
                     //回落地
-                    Singleton<UIGameManager>.Instance.GetObj("Basketball").transform.DOMove(GetObj("BasketballEnd").transform.position, 2).OnComplete(() =>
+                    UIGameManager.Instance.GetObj("Basketball").transform.DOMove(GetObj("BasketballEnd").transform.position, 2).OnComplete(() =>
                     {
                         //结束
                         GetComponent<Image>().enabled = false;
                         OpenObj("BasketballEnd");
-                        Singleton<UIGameManager>.Instance.GameOver(null, null);
+                        UIGameManager.Instance.GameOver(null, null);
                     });
                 });
             });

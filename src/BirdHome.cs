@@ -13,25 +13,25 @@ public class BirdHome : MonoBehaviour {
     public Prop prop;
 
     public void EnterAction1 () {
-        Singleton<UIGameManager>.Instance.enterAction = Action;
+        UIGameManager.Instance.enterAction = Action;
     }
 
     public void Action () {
 
-        if (!Singleton<UIGameManager>.Instance.isGameStart) {
+        if (!UIGameManager.Instance.isGameStart) {
             return;
         }
 
         // A worm makes the bird fly; a small stone hits the bird while it is there, which loses
         // the level.
-        if (Singleton<UIGameManager>.Instance.currentItemGrid.GetItem ().name == "蚯蚓") {
-            Singleton<UIGameManager>.Instance.currentItemGrid.TakeAway ();
+        if (UIGameManager.Instance.currentItemGrid.GetItem ().name == "蚯蚓") {
+            UIGameManager.Instance.currentItemGrid.TakeAway ();
             CloseObj ("Bird");
             OpenObj ("BirdFly");
-        } else if (Singleton<UIGameManager>.Instance.currentItemGrid.GetItem ().name == "小石头") {
+        } else if (UIGameManager.Instance.currentItemGrid.GetItem ().name == "小石头") {
 
             if (GetObj ("Bird").activeSelf) {
-                Singleton<UIGameManager>.Instance.currentItemGrid.TakeAway ();
+                UIGameManager.Instance.currentItemGrid.TakeAway ();
                 CloseObj ("Bird");
                 OpenObj ("Bird2");
                 OpenObj ("Teacher");
@@ -41,13 +41,13 @@ public class BirdHome : MonoBehaviour {
                     CloseObj ("Player");
                     OpenObj ("PlayerTurn");
                     //游戏失败
-                    Singleton<UIGameManager>.Instance.GameOver (null);
+                    UIGameManager.Instance.GameOver (null);
                 });
             } else if (GetObj ("Whistle").activeSelf) {
                 return;
             } else {
                 // A stone with no bird and no whistle knocks down the nest and shows the ribbon.
-                Singleton<UIGameManager>.Instance.currentItemGrid.TakeAway ();
+                UIGameManager.Instance.currentItemGrid.TakeAway ();
                 GetComponent<Image> ().enabled = false;
                 OpenObj ("BirdHomeDown");
                 OpenObj ("Riband");
@@ -62,7 +62,7 @@ public class BirdHome : MonoBehaviour {
         // whistle makes it a one-time pickup.
         if (!GetObj ("Bird").activeSelf && GetObj ("Whistle").activeSelf) {
 
-            Singleton<ItemPack>.Instance.PutIn (prop);
+            ItemPack.Instance.PutIn (prop);
             CloseObj ("Whistle");
             CloseObj ("BirdHomeDown");
         }

@@ -15,20 +15,20 @@ public class Bridge : MonoBehaviour {
     //失败完成的图
     public Sprite faileSprite;
     public void Action () {
-        if (!Singleton<UIGameManager>.Instance.isGameStart) {
+        if (!UIGameManager.Instance.isGameStart) {
             return;
         }
         // Stops input before the win or loss so neither can fire twice.
-        Singleton<UIGameManager>.Instance.isGameStart = false;
+        UIGameManager.Instance.isGameStart = false;
         // Outcome depends on whether PlayerChange is active when the bridge is used.
         if (GetObj ("PlayerChange").activeSelf) {
             OpenObj ("PlayerLeft");
-            Singleton<UIGameManager>.Instance.ChangeIsNew ("成功之牛郎");
-            Singleton<UIGameManager>.Instance.GameCompelete (successSprite);
+            UIGameManager.Instance.ChangeIsNew ("成功之牛郎");
+            UIGameManager.Instance.GameCompelete (successSprite);
         } else {
             OpenObj ("PlayerLeftTurn");
-            Singleton<UIGameManager>.Instance.ChangeIsNew ("失败之鹊桥");
-            Singleton<UIGameManager>.Instance.GameOver (faileSprite);
+            UIGameManager.Instance.ChangeIsNew ("失败之鹊桥");
+            UIGameManager.Instance.GameOver (faileSprite);
         }
     }
 

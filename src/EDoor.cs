@@ -30,12 +30,12 @@ public class EDoor : MonoBehaviour {
     public void Action () {
         // Returns without effect once a level has ended, so a second tap cannot fire a second
         // result.
-        if (!Singleton<UIGameManager>.Instance.isGameStart) {
+        if (!UIGameManager.Instance.isGameStart) {
             return;
         }
         // Cleared before the sprites change so that no other handler acts while the result is
         // shown.
-        Singleton<UIGameManager>.Instance.isGameStart = false;
+        UIGameManager.Instance.isGameStart = false;
         doorClose.SetActive (false);
         doorOpen.SetActive (true);
         teacherOpen.SetActive (true);
@@ -43,28 +43,28 @@ public class EDoor : MonoBehaviour {
         playerDiscovery.SetActive (true);
 
         //游戏失败
-        Singleton<UIGameManager>.Instance.GameOver (null);
+        UIGameManager.Instance.GameOver (null);
     }
 
     //游戏任务8,只触发一次
     public void Action (GameObject door) {
-        if (!Singleton<UIGameManager>.Instance.isGameStart) {
+        if (!UIGameManager.Instance.isGameStart) {
             return;
         }
-        Singleton<UIGameManager>.Instance.isGameStart = false;
+        UIGameManager.Instance.isGameStart = false;
         teacherOpen.SetActive (true);
         door.SetActive (true);
         player.SetActive (false);
         playerDiscovery.SetActive (true);
         //游戏失败
-        Singleton<UIGameManager>.Instance.GameOver (null);
+        UIGameManager.Instance.GameOver (null);
     }
 
     //游戏任务8
     public void ActionS8 () {
-        if (!Singleton<UIGameManager>.Instance.isGameStart) {
+        if (!UIGameManager.Instance.isGameStart) {
             return;}
-        Singleton<UIGameManager>.Instance.isGameStart = false;
+        UIGameManager.Instance.isGameStart = false;
         doorClose.SetActive (false);
         doorOpen.SetActive (true);
         teacher.SetActive (false);
@@ -72,7 +72,7 @@ public class EDoor : MonoBehaviour {
         player.SetActive (false);
         playerDiscovery.SetActive (true);
         //游戏失败
-        Singleton<UIGameManager>.Instance.GameOver (null);
+        UIGameManager.Instance.GameOver (null);
 
     }
 
@@ -124,29 +124,29 @@ public class EDoor : MonoBehaviour {
     //游戏任务24 三个石头都消失后打开门，切换场景
     public void ActionS24 () {
         // All three stones must be inactive; if any is still active, nothing happens.
-        if (Singleton<UIGameManager>.Instance.GetObj ("Stone1").activeSelf == false &&
-            Singleton<UIGameManager>.Instance.GetObj ("Stone2").activeSelf == false &&
-            Singleton<UIGameManager>.Instance.GetObj ("Stone3").activeSelf == false) {
+        if (UIGameManager.Instance.GetObj ("Stone1").activeSelf == false &&
+            UIGameManager.Instance.GetObj ("Stone2").activeSelf == false &&
+            UIGameManager.Instance.GetObj ("Stone3").activeSelf == false) {
 
-            Singleton<UIGameManager>.Instance.OpenObj ("OpenDoor");
+            UIGameManager.Instance.OpenObj ("OpenDoor");
             StartCoroutine (Delety ());
         }
     }
 
     IEnumerator Delety () {
         yield return new WaitForSeconds (0.5f);
-        Singleton<UIGameManager>.Instance.CloseObj ("bg1");
-        Singleton<UIGameManager>.Instance.OpenObj ("bg2");
-        Singleton<UIGameManager>.Instance.ChangeBg (Singleton<UIGameManager>.Instance.GetObj ("bg2"));
+        UIGameManager.Instance.CloseObj ("bg1");
+        UIGameManager.Instance.OpenObj ("bg2");
+        UIGameManager.Instance.ChangeBg (UIGameManager.Instance.GetObj ("bg2"));
         // After the background swap the two image slots are placed at x = 500 and x = -500.
-        Singleton<UIGameManager>.Instance.imagePosition[0] = new Vector3 (500, 0, 0);
-        Singleton<UIGameManager>.Instance.imagePosition[1] = new Vector3 (-500, 0, 0);
+        UIGameManager.Instance.imagePosition[0] = new Vector3 (500, 0, 0);
+        UIGameManager.Instance.imagePosition[1] = new Vector3 (-500, 0, 0);
     }
 
     //游戏任务24，走楼梯逃生
     public void ActionS24Door1 () {
-        Singleton<UIGameManager>.Instance.CloseObj ("Player");
-        Singleton<UIGameManager>.Instance.OpenObj ("BG1Player");
+        UIGameManager.Instance.CloseObj ("Player");
+        UIGameManager.Instance.OpenObj ("BG1Player");
         StartCoroutine (Escepe ());
 
     }
@@ -154,8 +154,8 @@ public class EDoor : MonoBehaviour {
     IEnumerator Escepe () {
         // The 2 second wait lets BG1Player show before the level is marked complete.
         yield return new WaitForSeconds (2f);
-        Singleton<UIGameManager>.Instance.CloseObj ("BG1Player");
-        Singleton<UIGameManager>.Instance.ChangeIsNew ("理智逃生");
-        Singleton<UIGameManager>.Instance.GameCompelete (sprite);
+        UIGameManager.Instance.CloseObj ("BG1Player");
+        UIGameManager.Instance.ChangeIsNew ("理智逃生");
+        UIGameManager.Instance.GameCompelete (sprite);
     }
 }

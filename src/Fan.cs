@@ -16,7 +16,7 @@ public class Fan : MonoBehaviour {
     private bool state;
     public Pot pot;
     public void Action () {
-        if (!Singleton<UIGameManager>.Instance.isGameStart) {
+        if (!UIGameManager.Instance.isGameStart) {
 
             return;
         }

@@ -18,11 +18,11 @@ public class Fence : MonoBehaviour
     /// </summary>
     public void ActionS8()
     {
-        if(!Singleton<UIGameManager>.Instance.isGameStart)
+        if(!UIGameManager.Instance.isGameStart)
         {
             return;
         }
-        Singleton<UIGameManager>.Instance.isGameStart = false;
+        UIGameManager.Instance.isGameStart = false;
         player.SetActive(false);
         fencePlayer.SetActive(true);
         StartCoroutine(Delety());
@@ -35,7 +35,7 @@ public class Fence : MonoBehaviour
         fenceDown.SetActive(false);
         fencePlayer.SetActive(false);
         fenceUp.SetActive(true);
-        Singleton<UIGameManager>.Instance.ChangeIsNew("失败之男主救护车");
-        Singleton<UIGameManager>.Instance.GameOver(sprite);
+        UIGameManager.Instance.ChangeIsNew("失败之男主救护车");
+        UIGameManager.Instance.GameOver(sprite);
     }
 }

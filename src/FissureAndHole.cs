@@ -21,13 +21,13 @@ public class FissureAndHole : DragEvent {
 
     public override void PlayAction () {
         //Hole1
-        if (GetGameObject ("Hole1").activeSelf == true && Singleton<UIGameManager>.Instance.currentItemGrid.GetItem ().name == "铜斧头") {
+        if (GetGameObject ("Hole1").activeSelf == true && UIGameManager.Instance.currentItemGrid.GetItem ().name == "铜斧头") {
             base.PlayAction ();
             CloseGameObject ("Hole1");
             OpenGameObject ("Fissure2");
         }
         //Hole2
-        else if (GetGameObject ("Hole2").activeSelf == true && Singleton<UIGameManager>.Instance.currentItemGrid.GetItem ().name == "银斧头") {
+        else if (GetGameObject ("Hole2").activeSelf == true && UIGameManager.Instance.currentItemGrid.GetItem ().name == "银斧头") {
             base.PlayAction ();
             CloseGameObject ("Hole2");
             OpenGameObject ("Fissure3");
@@ -80,11 +80,11 @@ public class FissureAndHole : DragEvent {
     }
 
     public void ClickHole () {
-        if (!Singleton<UIGameManager>.Instance.isGameStart) {
+        if (!UIGameManager.Instance.isGameStart) {
             return;
         }
-        Singleton<UIGameManager>.Instance.isGameStart = false;
-        Singleton<UIGameManager>.Instance.HidePlayer ();
+        UIGameManager.Instance.isGameStart = false;
+        UIGameManager.Instance.HidePlayer ();
         OpenGameObject ("PlayerDown");
         StartCoroutine (Delety ());
     }
@@ -96,13 +96,13 @@ public class FissureAndHole : DragEvent {
         // seconds before the loss.
         GetGameObject ("MieBa").transform.DOMove (mieBaEnd.position, 0.5f).SetDelay (0.5f).OnComplete (() => {
             //游戏失败
-            Singleton<UIGameManager>.Instance.ChangeIsNew ("失败之墓地灭霸");
-            Singleton<UIGameManager>.Instance.GameOver (sprite);
+            UIGameManager.Instance.ChangeIsNew ("失败之墓地灭霸");
+            UIGameManager.Instance.GameOver (sprite);
         });
     }
 
     public void Enter () {
         // Makes this object's drop handling the one UIGameManager calls next.
-        Singleton<UIGameManager>.Instance.enterAction = PlayAction;
+        UIGameManager.Instance.enterAction = PlayAction;
     }
 }

@@ -14,13 +14,13 @@ public class FlourProp : Prop {
         base.OnPointerClick (eventData);
         // The click on the base class runs before this check, so it still takes effect after the
         // game has ended.
-        if (!Singleton<UIGameManager>.Instance.isGameStart) {
+        if (!UIGameManager.Instance.isGameStart) {
             return;
         }
         // Taking the flour while the teacher is visible loses the level; otherwise the flour goes
         // into the pack.
         if (teacher.activeSelf == true) {
-            Singleton<UIGameManager>.Instance.isGameStart = false;
+            UIGameManager.Instance.isGameStart = false;
             player.SetActive (false);
             playerTurn.SetActive (true);
             teacher.SetActive (false);
@@ -28,10 +28,10 @@ public class FlourProp : Prop {
             // stood.
             teacherDiscovery.transform.position = teacher.transform.position;
             teacherDiscovery.SetActive (true);
-            Singleton<UIGameManager>.Instance.GameOver (null);
+            UIGameManager.Instance.GameOver (null);
         } else {
-            print (Singleton<UIGameManager>.Instance.isGameStart);
-            Singleton<ItemPack>.Instance.PutIn (this);
+            print (UIGameManager.Instance.isGameStart);
+            ItemPack.Instance.PutIn (this);
             gameObject.SetActive (false);
         }
     }

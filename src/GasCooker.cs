@@ -21,12 +21,12 @@ public class GasCooker : DragEvent {
     public GameObject NPC3; // 煮菜的人被炸飞.    
     public GameObject NPC4; // 煮菜的人被炸飞.    
     public void ClickPlayAction () {
-        if (!Singleton<UIGameManager>.Instance.isGameStart) {
+        if (!UIGameManager.Instance.isGameStart) {
             return;
         }
         //玩家做饮食灾难
         if (flourSan.activeSelf) {
-            Singleton<UIGameManager>.Instance.isGameStart = false;
+            UIGameManager.Instance.isGameStart = false;
             redButton.SetActive (true);
             fair.SetActive (true);
             StartCoroutine (Delety ());
@@ -39,20 +39,20 @@ public class GasCooker : DragEvent {
         yield return new WaitForSeconds (1.0f);
 
         //游戏特效
-        Singleton<SoundManager>.Instance.PlayEffect (SoundType.Fire);
+        SoundManager.Instance.PlayEffect (SoundType.Fire);
         NPC1.SetActive (false);
         NPC2.SetActive (false);
         NPC3.SetActive (true);
         NPC4.SetActive (true);
         boom.SetActive (true);
-        Singleton<UIGameManager>.Instance.ChangeIsNew ("成功之面粉爆炸");
-        Singleton<UIGameManager>.Instance.GameCompelete (sprite);
+        UIGameManager.Instance.ChangeIsNew ("成功之面粉爆炸");
+        UIGameManager.Instance.GameCompelete (sprite);
     }
 
     public override void PlayAction () {
 
         // Only the item named "锅" is accepted; any other dropped item has no effect.
-        if (Singleton<UIGameManager>.Instance.currentItemGrid.GetItem ().name == "锅") {
+        if (UIGameManager.Instance.currentItemGrid.GetItem ().name == "锅") {
 
             base.PlayAction ();
             pot.SetActive (true);

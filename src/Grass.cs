@@ -7,7 +7,7 @@ public class Grass : DragEvent
     public override void PlayAction()
     {
         // The pliers reveal the rope and hide the grass for good.
-        if(Singleton<UIGameManager>.Instance.currentItemGrid.GetItem().name=="钳子")
+        if(UIGameManager.Instance.currentItemGrid.GetItem().name=="钳子")
         {
             base.PlayAction();
             rope.SetActive(true);

@@ -20,7 +20,7 @@ public class Ladder : Prop
     /// </summary>
     public override void OnPointerClick(PointerEventData eventData)
     {
-        if(!Singleton<UIGameManager>.Instance.isGameStart)
+        if(!UIGameManager.Instance.isGameStart)
         {
             return;
         }
@@ -33,21 +33,21 @@ public class Ladder : Prop
             // the ladder goes into the inventory and is hidden.
             if(muscle.activeSelf)
             {
-                Singleton<UIGameManager>.Instance.isGameStart = false;
+                UIGameManager.Instance.isGameStart = false;
                 muscle.SetActive(false);
                 muscleShank.SetActive(true);
-                Singleton<UIGameManager>.Instance.ChangeIsNew("失败之亭子肌肉男");
-                Singleton<UIGameManager>.Instance.GameOver(sprite);
+                UIGameManager.Instance.ChangeIsNew("失败之亭子肌肉男");
+                UIGameManager.Instance.GameOver(sprite);
                 return;
             }
-            Singleton<ItemPack>.Instance.PutIn (this);
+            ItemPack.Instance.PutIn (this);
             gameObject.SetActive(false);
             return;
         }
 
         if(gameObject.name=="RightLadder")
         {
-            Singleton<UIGameManager>.Instance.isGameStart = false;
+            UIGameManager.Instance.isGameStart = false;
             player.SetActive(false);
             StartCoroutine(Delety());
         }
@@ -69,8 +69,8 @@ public class Ladder : Prop
         teacher.transform.DOMove(teacherEnd.transform.position, 2).SetEase(Ease.Linear).OnComplete(()=>
         {
             teacher.SetActive(false);
-            Singleton<UIGameManager>.Instance.ChangeIsNew("成功之亭子");
-            Singleton<UIGameManager>.Instance.GameCompelete(sprite);
+            UIGameManager.Instance.ChangeIsNew("成功之亭子");
+            UIGameManager.Instance.GameCompelete(sprite);
 
         }); ;
 

@@ -17,13 +17,13 @@ public class LadderArea : DragEvent
     {
 
         // Drops made while an outcome is playing are ignored.
-        if (!Singleton<UIGameManager>.Instance.isGameStart)
+        if (!UIGameManager.Instance.isGameStart)
         {
             return;
         }
         // Both the intact and the broken ladder item place the ladder. Only the area named
         // "LeftHuoJia" then runs the cart sequence.
-        if(Singleton<UIGameManager>.Instance.currentItemGrid.GetItem().name=="梯子"|| Singleton<UIGameManager>.Instance.currentItemGrid.GetItem().name=="烂梯子")
+        if(UIGameManager.Instance.currentItemGrid.GetItem().name=="梯子"|| UIGameManager.Instance.currentItemGrid.GetItem().name=="烂梯子")
         {
             base.PlayAction();
             ladder.SetActive(true);
@@ -34,10 +34,10 @@ public class LadderArea : DragEvent
             return;
         }
 
-        if(Singleton<UIGameManager>.Instance.currentItemGrid.GetItem().name=="班主任儿子")
+        if(UIGameManager.Instance.currentItemGrid.GetItem().name=="班主任儿子")
         {
             base.PlayAction();
-            Singleton<UIGameManager>.Instance.isGameStart = false;
+            UIGameManager.Instance.isGameStart = false;
             OpenObj("SonUp");
             StartCoroutine(Delety());
             return;
@@ -50,16 +50,16 @@ public class LadderArea : DragEvent
     /// </summary>
     public void HuoJia()
     {
-        Singleton<UIGameManager>.Instance.HidePlayer();
-        Singleton<UIGameManager>.Instance.OpenObj("TuiChe1");
-        Singleton<UIGameManager>.Instance.OpenObj("PlayerGou");
-        Singleton<UIGameManager>.Instance.GetObj("PlayerGou").transform.DOMove(Singleton<UIGameManager>.Instance.GetObj("PlayerGouEnd").transform.position, 1).OnComplete(() =>
+        UIGameManager.Instance.HidePlayer();
+        UIGameManager.Instance.OpenObj("TuiChe1");
+        UIGameManager.Instance.OpenObj("PlayerGou");
+        UIGameManager.Instance.GetObj("PlayerGou").transform.DOMove(UIGameManager.Instance.GetObj("PlayerGouEnd").transform.position, 1).OnComplete(() =>
         {
-            Singleton<UIGameManager>.Instance.CloseObj("PlayerGou");
-            Singleton<UIGameManager>.Instance.OpenObj("PlayerTui");
-            Singleton<UIGameManager>.Instance.CloseObj("Oil");
-            Singleton<UIGameManager>.Instance.CloseObj("TuiChe1");
-            Singleton<ItemPack>.Instance.PutIn(prop);
+            UIGameManager.Instance.CloseObj("PlayerGou");
+            UIGameManager.Instance.OpenObj("PlayerTui");
+            UIGameManager.Instance.CloseObj("Oil");
+            UIGameManager.Instance.CloseObj("TuiChe1");
+            ItemPack.Instance.PutIn(prop);
         });
     }
 
@@ -68,10 +68,10 @@ public class LadderArea : DragEvent
     {
         yield return new WaitForSeconds(1f);
         // Input resumes after the 1s wait, once the son is hidden.
-        Singleton<UIGameManager>.Instance.isGameStart = true;
+        UIGameManager.Instance.isGameStart = true;
         CloseObj("SonUp");
         CloseObj("Basketball");
-        Singleton<ItemPack>.Instance.PutIn(prop);
+        ItemPack.Instance.PutIn(prop);
 
     }
 
@@ -104,11 +104,11 @@ public class LadderArea : DragEvent
 
     public void Action()
     {
-        if (!Singleton<UIGameManager>.Instance.isGameStart)
+        if (!UIGameManager.Instance.isGameStart)
         {
             return;
         }
-        Singleton<UIGameManager>.Instance.isGameStart = false;
+        UIGameManager.Instance.isGameStart = false;
         CloseObj("Player");
         OpenObj("PlayerUp");
         GetObj("PlayerUp").transform.DOMove(GetObj("PlayerUpEnd").transform.position,1).OnComplete(()=>
@@ -117,34 +117,34 @@ public class LadderArea : DragEvent
             CloseObj("PlayerUp");
             OpenObj("PlayerUpEnd");
             OpenObj("LadderBad");
-            Singleton<UIGameManager>.Instance.GameOver();
+            UIGameManager.Instance.GameOver();
         });
     }
 
     public void ActionS22()
     {
-        if (!Singleton<UIGameManager>.Instance.isGameStart)
+        if (!UIGameManager.Instance.isGameStart)
         {
             return;
         }
         // If the NPC is on the shelf, both shake, the NPC's shake starting 0.5s later, and the
         // level fails. Otherwise this object is picked up.
-        if(Singleton<UIGameManager>.Instance.GetObj("NpCGou").activeSelf)
+        if(UIGameManager.Instance.GetObj("NpCGou").activeSelf)
         {
-            Singleton<UIGameManager>.Instance.isGameStart = false;
+            UIGameManager.Instance.isGameStart = false;
 
             transform.DOShakeRotation(1,new Vector3(0,0,3));
-            Singleton<UIGameManager>.Instance.GetObj("NpCGou").transform.DOShakeRotation(1, new Vector3(0, 0, 3)).SetDelay(0.5f).OnComplete(()=>
+            UIGameManager.Instance.GetObj("NpCGou").transform.DOShakeRotation(1, new Vector3(0, 0, 3)).SetDelay(0.5f).OnComplete(()=>
             {
-                Singleton<UIGameManager>.Instance.CloseObj("NpCGou");
-                Singleton<UIGameManager>.Instance.OpenObj("NpcDown");
-                Singleton<UIGameManager>.Instance.ChangeIsNew("失败之厨师帽");
-                Singleton<UIGameManager>.Instance.GameOver(sprite);
+                UIGameManager.Instance.CloseObj("NpCGou");
+                UIGameManager.Instance.OpenObj("NpcDown");
+                UIGameManager.Instance.ChangeIsNew("失败之厨师帽");
+                UIGameManager.Instance.GameOver(sprite);
             });
 
             return;
         }
-        Singleton<ItemPack>.Instance.PutIn(GetComponent<Prop>());
+        ItemPack.Instance.PutIn(GetComponent<Prop>());
         gameObject.SetActive(false);
 
     }

@@ -42,18 +42,18 @@ public class LittleDesk : DragEvent
     {
         // Items are matched by their object name, so renaming an item asset silently disables its
         // branch here.
-        if (Singleton<UIGameManager>.Instance.currentItemGrid.GetItem().name == "杂志")
+        if (UIGameManager.Instance.currentItemGrid.GetItem().name == "杂志")
         {
             base.PlayAction();
-            Singleton<UIGameManager>.Instance.isGameStart = false;
+            UIGameManager.Instance.isGameStart = false;
             book.SetActive(true);
             StartCoroutine(Delety());
             return;
         }
-        if (Singleton<UIGameManager>.Instance.currentItemGrid.GetItem().name == "一碗菜")
+        if (UIGameManager.Instance.currentItemGrid.GetItem().name == "一碗菜")
         {
             base.PlayAction();
-            Singleton<UIGameManager>.Instance.isGameStart = false;
+            UIGameManager.Instance.isGameStart = false;
             player.SetActive(false);
             playerTurn.SetActive(true);
             book.SetActive(true);
@@ -61,10 +61,10 @@ public class LittleDesk : DragEvent
             return;
         }
 
-        if (Singleton<UIGameManager>.Instance.currentItemGrid.GetItem().name == "一碗肉")
+        if (UIGameManager.Instance.currentItemGrid.GetItem().name == "一碗肉")
         {
             base.PlayAction();
-            Singleton<UIGameManager>.Instance.isGameStart = false;
+            UIGameManager.Instance.isGameStart = false;
             player.SetActive(false);
             playerTurn.SetActive(true);
             door.SetActive(true);
@@ -96,7 +96,7 @@ public class LittleDesk : DragEvent
         {
             door.SetActive(false);
             playerTurn.SetActive(false);
-            Singleton<UIGameManager>.Instance.GameCompelete();
+            UIGameManager.Instance.GameCompelete();
         });
     }
 
@@ -121,14 +121,14 @@ public class LittleDesk : DragEvent
             womenTeacherEat.SetActive(false);
             womenTeacherFind.SetActive(true);
 
-            if(Singleton<UIGameManager>.Instance.scene.Coin==3)
+            if(UIGameManager.Instance.scene.Coin==3)
             {
-                Singleton<UIGameManager>.Instance.ChangeIsNew("失败之女老师恶魔");
-                Singleton<UIGameManager>.Instance.GameOver(sprite, littleSprite);
+                UIGameManager.Instance.ChangeIsNew("失败之女老师恶魔");
+                UIGameManager.Instance.GameOver(sprite, littleSprite);
                 return;
             }
-            Singleton<UIGameManager>.Instance.ChangeIsNew("失败之女老师恶魔");
-            Singleton<UIGameManager>.Instance.GameOver(sprite);
+            UIGameManager.Instance.ChangeIsNew("失败之女老师恶魔");
+            UIGameManager.Instance.GameOver(sprite);
 
 
         });
@@ -152,12 +152,12 @@ public class LittleDesk : DragEvent
         
         playerTurn.transform.DOMove(playerEnd2.position, 2).OnComplete(() =>
         {
-            if(Singleton<UIGameManager>.Instance.scene.Coin==3)
+            if(UIGameManager.Instance.scene.Coin==3)
             {
-                Singleton<UIGameManager>.Instance.GameCompelete(null, littleSprite, "硬币大王");
+                UIGameManager.Instance.GameCompelete(null, littleSprite, "硬币大王");
                 return;
             }
-            Singleton<UIGameManager>.Instance.GameCompelete();
+            UIGameManager.Instance.GameCompelete();
         });
     }
 
@@ -167,12 +167,12 @@ public class LittleDesk : DragEvent
    /// </summary>
    public void ActionS24()
     {
-        Singleton<UIGameManager>.Instance.OpenObj("Muscel1");
-        Singleton<UIGameManager>.Instance.GetObj("Muscel1").transform.DOMove(Singleton<UIGameManager>.Instance.GetObj("pos1").transform.position, 2).OnComplete(()=>
+        UIGameManager.Instance.OpenObj("Muscel1");
+        UIGameManager.Instance.GetObj("Muscel1").transform.DOMove(UIGameManager.Instance.GetObj("pos1").transform.position, 2).OnComplete(()=>
         {
-            Singleton<UIGameManager>.Instance.CloseObj("Muscel1");
-            Singleton<UIGameManager>.Instance.scene.Add("肌肉男");
-            Singleton<UIGameManager>.Instance.isGameStart = true;
+            UIGameManager.Instance.CloseObj("Muscel1");
+            UIGameManager.Instance.scene.Add("肌肉男");
+            UIGameManager.Instance.isGameStart = true;
 
         });
     }

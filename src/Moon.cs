@@ -17,7 +17,7 @@ public class Moon : MonoBehaviour {
     public Sprite sprite;
     private int num;
     public void Action () {
-        if (!Singleton<UIGameManager>.Instance.isGameStart) {
+        if (!UIGameManager.Instance.isGameStart) {
             return;
         }
         // num stays below Length - 1 before num++, so a tap after the last state does nothing.
@@ -28,13 +28,13 @@ public class Moon : MonoBehaviour {
             // Reaching the last cloud state wins the level in the same call.
             if (num == cloundState.Length - 1) {
                 //游戏特效
-                Singleton<SoundManager>.Instance.PlayEffect (SoundType.Change);
-                Singleton<UIGameManager>.Instance.HidePlayer ();
+                SoundManager.Instance.PlayEffect (SoundType.Change);
+                UIGameManager.Instance.HidePlayer ();
                 playerChange.SetActive (true);
                 teacherTurn.transform.position = teacher.transform.position;
                 teacherTurn.SetActive (true);
-                Singleton<UIGameManager>.Instance.ChangeIsNew ("成功之狼人");
-                Singleton<UIGameManager>.Instance.GameCompelete (sprite);
+                UIGameManager.Instance.ChangeIsNew ("成功之狼人");
+                UIGameManager.Instance.GameCompelete (sprite);
             }
         }
     }

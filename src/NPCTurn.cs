@@ -16,7 +16,7 @@ public class NPCTurn : MonoBehaviour
 
     private void Update()
     {
-        if (Singleton<UIGameManager>.Instance.isGameStart)
+        if (UIGameManager.Instance.isGameStart)
         {
             timer += Time.deltaTime;
             if (timer >= 3)

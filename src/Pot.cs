@@ -27,7 +27,7 @@ public class Pot : DragEvent {
 
         // Ingredients follow a strict chain, fire → oil → tomato → sugar → egg; dropping one
         // before its predecessor is showing loses the level.
-        if (Singleton<UIGameManager>.Instance.currentItemGrid.GetItem ().name == "面粉") {
+        if (UIGameManager.Instance.currentItemGrid.GetItem ().name == "面粉") {
             // Fan reads this to decide whether turning the fan on or off swaps the flour sprites.
             isUse = true;
             base.PlayAction ();
@@ -39,69 +39,69 @@ public class Pot : DragEvent {
             }
         }
         //植物油
-        else if (Singleton<UIGameManager>.Instance.currentItemGrid.GetItem ().name == "植物油") {
+        else if (UIGameManager.Instance.currentItemGrid.GetItem ().name == "植物油") {
             base.PlayAction ();
-            if (Singleton<UIGameManager>.Instance.GetObj ("Fire").activeSelf == true) {
-                Singleton<UIGameManager>.Instance.OpenObj ("Oil1");
+            if (UIGameManager.Instance.GetObj ("Fire").activeSelf == true) {
+                UIGameManager.Instance.OpenObj ("Oil1");
             } else {
                 GameOver ();
             }
         }
         //番茄
-        else if (Singleton<UIGameManager>.Instance.currentItemGrid.GetItem ().name == "番茄") {
+        else if (UIGameManager.Instance.currentItemGrid.GetItem ().name == "番茄") {
             base.PlayAction ();
-            if (Singleton<UIGameManager>.Instance.GetObj ("Oil1").activeSelf == true) {
-                Singleton<UIGameManager>.Instance.OpenObj ("FanQie1");
+            if (UIGameManager.Instance.GetObj ("Oil1").activeSelf == true) {
+                UIGameManager.Instance.OpenObj ("FanQie1");
             } else {
                 GameOver ();
             }
         }
         //白糖
-        else if (Singleton<UIGameManager>.Instance.currentItemGrid.GetItem ().name == "白糖") {
+        else if (UIGameManager.Instance.currentItemGrid.GetItem ().name == "白糖") {
             base.PlayAction ();
-            if (Singleton<UIGameManager>.Instance.GetObj ("FanQie1").activeSelf == true) {
-                Singleton<UIGameManager>.Instance.OpenObj ("Sugar1");
+            if (UIGameManager.Instance.GetObj ("FanQie1").activeSelf == true) {
+                UIGameManager.Instance.OpenObj ("Sugar1");
             } else {
                 GameOver ();
             }
         }
         //快孵化的乌鸡蛋
-        else if (Singleton<UIGameManager>.Instance.currentItemGrid.GetItem ().name == "马上变宝宝的乌鸡蛋") {
+        else if (UIGameManager.Instance.currentItemGrid.GetItem ().name == "马上变宝宝的乌鸡蛋") {
 
             base.PlayAction ();
             // The hatching egg loses the level even when dropped in the right order.
-            if (Singleton<UIGameManager>.Instance.GetObj ("Sugar1").activeSelf == true) {
-                Singleton<UIGameManager>.Instance.OpenObj ("Chicken");
+            if (UIGameManager.Instance.GetObj ("Sugar1").activeSelf == true) {
+                UIGameManager.Instance.OpenObj ("Chicken");
                 GameOver ();
             } else {
                 GameOver ();
             }
         }
         //坏掉的乌鸡蛋
-        else if (Singleton<UIGameManager>.Instance.currentItemGrid.GetItem ().name == "坏掉的乌鸡蛋") {
+        else if (UIGameManager.Instance.currentItemGrid.GetItem ().name == "坏掉的乌鸡蛋") {
 
             base.PlayAction ();
             // The bad egg also loses whatever the order; it only changes the picture shown.
-            if (Singleton<UIGameManager>.Instance.GetObj ("Sugar1").activeSelf == true) {
-                Singleton<UIGameManager>.Instance.OpenObj ("Bad");
+            if (UIGameManager.Instance.GetObj ("Sugar1").activeSelf == true) {
+                UIGameManager.Instance.OpenObj ("Bad");
                 GameOver ();
             } else {
                 GameOver ();
             }
         }
         //乌鸡蛋
-        else if (Singleton<UIGameManager>.Instance.currentItemGrid.GetItem ().name == "乌鸡蛋") {
+        else if (UIGameManager.Instance.currentItemGrid.GetItem ().name == "乌鸡蛋") {
 
             base.PlayAction ();
-            if (Singleton<UIGameManager>.Instance.GetObj ("Sugar1").activeSelf == true) {
+            if (UIGameManager.Instance.GetObj ("Sugar1").activeSelf == true) {
                 // Only the plain egg after sugar wins; the game is stopped first so no drop can
                 // interfere during the serving animation.
-                Singleton<UIGameManager>.Instance.isGameStart = false;
-                Singleton<UIGameManager>.Instance.CloseObj ("Oil1");
-                Singleton<UIGameManager>.Instance.CloseObj ("Fire");
-                Singleton<UIGameManager>.Instance.CloseObj ("FanQie1");
-                Singleton<UIGameManager>.Instance.CloseObj ("Sugar1");
-                Singleton<UIGameManager>.Instance.OpenObj ("Good");
+                UIGameManager.Instance.isGameStart = false;
+                UIGameManager.Instance.CloseObj ("Oil1");
+                UIGameManager.Instance.CloseObj ("Fire");
+                UIGameManager.Instance.CloseObj ("FanQie1");
+                UIGameManager.Instance.CloseObj ("Sugar1");
+                UIGameManager.Instance.OpenObj ("Good");
                 StartCoroutine (Delety ());
             } else {
                 GameOver ();
@@ -114,33 +114,33 @@ public class Pot : DragEvent {
         // Plays the serving frames PlayerTake1 to PlayerTake4, 0.1 second apart, before the win
         // screen.
         yield return new WaitForSeconds (0.5f);
-        Singleton<UIGameManager>.Instance.CloseObj ("Player");
-        Singleton<UIGameManager>.Instance.CloseImage (GetComponent<CanvasGroup> ());
-        Singleton<UIGameManager>.Instance.OpenObj ("PlayerTake1");
+        UIGameManager.Instance.CloseObj ("Player");
+        UIGameManager.Instance.CloseImage (GetComponent<CanvasGroup> ());
+        UIGameManager.Instance.OpenObj ("PlayerTake1");
         yield return new WaitForSeconds (0.1f);
-        Singleton<UIGameManager>.Instance.CloseObj ("PlayerTake1");
-        Singleton<UIGameManager>.Instance.CloseObj ("Plate");
-        Singleton<UIGameManager>.Instance.OpenObj ("PlayerTake2");
+        UIGameManager.Instance.CloseObj ("PlayerTake1");
+        UIGameManager.Instance.CloseObj ("Plate");
+        UIGameManager.Instance.OpenObj ("PlayerTake2");
         yield return new WaitForSeconds (0.1f);
-        Singleton<UIGameManager>.Instance.CloseObj ("PlayerTake2");
-        Singleton<UIGameManager>.Instance.OpenObj ("PlayerTake3");
+        UIGameManager.Instance.CloseObj ("PlayerTake2");
+        UIGameManager.Instance.OpenObj ("PlayerTake3");
         yield return new WaitForSeconds (0.1f);
-        Singleton<UIGameManager>.Instance.CloseObj ("PlayerTake3");
-        Singleton<UIGameManager>.Instance.OpenObj ("PlayerTake4");
-        Singleton<UIGameManager>.Instance.ChangeIsNew ("成功之厨师王");
-        Singleton<UIGameManager>.Instance.GameCompelete (successSprite);
+        UIGameManager.Instance.CloseObj ("PlayerTake3");
+        UIGameManager.Instance.OpenObj ("PlayerTake4");
+        UIGameManager.Instance.ChangeIsNew ("成功之厨师王");
+        UIGameManager.Instance.GameCompelete (successSprite);
     }
 
     /// <summary>
     /// Shared loss path for every wrong ingredient or wrong order.
     /// </summary>
     public void GameOver () {
-        Singleton<UIGameManager>.Instance.isGameStart = false;
-        Singleton<UIGameManager>.Instance.CloseObj ("Player");
-        Singleton<UIGameManager>.Instance.CloseObj ("Teacher");
-        Singleton<UIGameManager>.Instance.OpenObj ("PlayerGanGa");
-        Singleton<UIGameManager>.Instance.OpenObj ("TeacherAngle");
-        Singleton<UIGameManager>.Instance.ChangeIsNew ("失败之厨师帽");
-        Singleton<UIGameManager>.Instance.GameOver (faileSprite);
+        UIGameManager.Instance.isGameStart = false;
+        UIGameManager.Instance.CloseObj ("Player");
+        UIGameManager.Instance.CloseObj ("Teacher");
+        UIGameManager.Instance.OpenObj ("PlayerGanGa");
+        UIGameManager.Instance.OpenObj ("TeacherAngle");
+        UIGameManager.Instance.ChangeIsNew ("失败之厨师帽");
+        UIGameManager.Instance.GameOver (faileSprite);
     }
 }

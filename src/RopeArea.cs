@@ -26,7 +26,7 @@ public class RopeArea : DragEvent, IPointerClickHandler
 
     public override void PlayAction()
     {
-        if(Singleton<UIGameManager>.Instance.currentItemGrid.GetItem().name=="草绳")
+        if(UIGameManager.Instance.currentItemGrid.GetItem().name=="草绳")
         {
             base.PlayAction();
             rope.SetActive(true);
@@ -34,7 +34,7 @@ public class RopeArea : DragEvent, IPointerClickHandler
         }
 
         // The weak man can only be placed once the rope is up. A drop before that does nothing.
-        if(Singleton<UIGameManager>.Instance.currentItemGrid.GetItem().name=="文弱男")
+        if(UIGameManager.Instance.currentItemGrid.GetItem().name=="文弱男")
         {
             if (rope.activeSelf)
             {
@@ -52,7 +52,7 @@ public class RopeArea : DragEvent, IPointerClickHandler
     /// </summary>
     public void ClickPlayerAction()
     {
-        if (!Singleton<UIGameManager>.Instance.isGameStart)
+        if (!UIGameManager.Instance.isGameStart)
         {
             return;
         }
@@ -60,15 +60,15 @@ public class RopeArea : DragEvent, IPointerClickHandler
         {
             if(!weakMen.activeSelf)
             {
-                Singleton<UIGameManager>.Instance.isGameStart = false;
+                UIGameManager.Instance.isGameStart = false;
                 player.SetActive(false);
                 playerDown.SetActive(true);
                 playerDown.transform.DOMove(endPosition1.position, 2).OnComplete(()=>
                 {
                     playerDown.transform.DOMove(startPosition.position, 1).OnComplete(()=>
                     {
-                        Singleton<UIGameManager>.Instance.ChangeIsNew("失败之男主救护车");
-                        Singleton<UIGameManager>.Instance.GameOver(sprite);
+                        UIGameManager.Instance.ChangeIsNew("失败之男主救护车");
+                        UIGameManager.Instance.GameOver(sprite);
                     });
 
                 });
@@ -78,12 +78,12 @@ public class RopeArea : DragEvent, IPointerClickHandler
 
             if(weakMen.activeSelf)
             {
-                Singleton<UIGameManager>.Instance.isGameStart = false;
+                UIGameManager.Instance.isGameStart = false;
                 player.SetActive(false);
                 playerUp.SetActive(true);
                 playerUp.transform.DOMove(endPosition2.position, 2).OnComplete(()=>
                 {
-                    Singleton<UIGameManager>.Instance.GameCompelete();
+                    UIGameManager.Instance.GameCompelete();
                 });
                 return;
             }

@@ -12,7 +12,7 @@ public class ShopMeat : DragEvent
     {
         // Each coin drop counts once. Meat appears on exactly the second coin, and later coins are
         // refused.
-        if(Singleton<UIGameManager>.Instance.currentItemGrid.GetItem().name=="硬币"&&!noMeat)
+        if(UIGameManager.Instance.currentItemGrid.GetItem().name=="硬币"&&!noMeat)
         {
             base.PlayAction();
             coinCount++;

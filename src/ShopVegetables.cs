@@ -10,7 +10,7 @@ public class ShopVegetables : DragEvent
     public override void PlayAction()
     {
         // A single coin buys the vegetables, and the flag refuses every later coin.
-        if(Singleton<UIGameManager>.Instance.currentItemGrid.GetItem().name=="硬币"&&!noVegetables)
+        if(UIGameManager.Instance.currentItemGrid.GetItem().name=="硬币"&&!noVegetables)
         {
             base.PlayAction();  
             noVegetables = true;

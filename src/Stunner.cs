@@ -30,17 +30,17 @@ public class Stunner : Prop {
         stunnerQuestion.SetActive (true);
     }
     public override void PlayAction () {
-        if (!Singleton<UIGameManager>.Instance.isGameStart) {
+        if (!UIGameManager.Instance.isGameStart) {
             return;
         }
         // The basketball wins after the teacher arrives in 2 seconds; the medical kit only unlocks
         // a scene and play resumes.
-        if (Singleton<UIGameManager>.Instance.currentItemGrid.GetItem ().name == "篮球") {
-            Singleton<UIGameManager>.Instance.currentItemGrid.TakeAway ();
-            Singleton<UIGameManager>.Instance.isGameStart = false;
+        if (UIGameManager.Instance.currentItemGrid.GetItem ().name == "篮球") {
+            UIGameManager.Instance.currentItemGrid.TakeAway ();
+            UIGameManager.Instance.isGameStart = false;
             GetComponent<Image> ().enabled = false;
             //游戏特效        
-            Singleton<SoundManager>.Instance.PlayEffect (SoundType.Ji);
+            SoundManager.Instance.PlayEffect (SoundType.Ji);
             OpenObj ("StunnerJump");
             CloseObj ("Gril1");
             CloseObj ("Gril2");
@@ -51,23 +51,23 @@ public class Stunner : Prop {
 
                 CloseObj ("Teacher");
                 OpenObj ("TeacherTurn");
-                Singleton<UIGameManager>.Instance.ChangeIsNew ("成功之鸡你太美");
-                Singleton<UIGameManager>.Instance.GameCompelete (sprite);
+                UIGameManager.Instance.ChangeIsNew ("成功之鸡你太美");
+                UIGameManager.Instance.GameCompelete (sprite);
             });
         }
         // Not an else branch: both name checks read the current grid after the first branch has
         // taken its item away.
-        if (Singleton<UIGameManager>.Instance.currentItemGrid.GetItem ().name == "医疗箱") {
-            Singleton<UIGameManager>.Instance.currentItemGrid.TakeAway ();
+        if (UIGameManager.Instance.currentItemGrid.GetItem ().name == "医疗箱") {
+            UIGameManager.Instance.currentItemGrid.TakeAway ();
             GetComponent<Image> ().enabled = false;
-            Singleton<UIGameManager>.Instance.isGameStart = false;
-            Singleton<UIGameManager>.Instance.OpenObj ("Stunner1");
+            UIGameManager.Instance.isGameStart = false;
+            UIGameManager.Instance.OpenObj ("Stunner1");
 
-            Singleton<UIGameManager>.Instance.GetObj ("Stunner1").transform.DOMove (Singleton<UIGameManager>.Instance.GetObj ("pos1").transform.position, 1f).OnComplete (() => {
-                Singleton<UIGameManager>.Instance.CloseObj ("Stunner1");
+            UIGameManager.Instance.GetObj ("Stunner1").transform.DOMove (UIGameManager.Instance.GetObj ("pos1").transform.position, 1f).OnComplete (() => {
+                UIGameManager.Instance.CloseObj ("Stunner1");
                 // Records "万人迷" in the scene list after the 1 second tween.
-                Singleton<UIGameManager>.Instance.scene.Add ("万人迷");
-                Singleton<UIGameManager>.Instance.isGameStart = true;
+                UIGameManager.Instance.scene.Add ("万人迷");
+                UIGameManager.Instance.isGameStart = true;
             });
         }
     }

@@ -39,9 +39,9 @@ public class Sun : MonoBehaviour
     {
         // Swaps sun for rain: the prop goes into the pack and the bad cloud replaces the good one
         // before the rain loop starts.
-        Singleton<SoundManager>.Instance.PlayEffect(SoundType.ChangRain);
+        SoundManager.Instance.PlayEffect(SoundType.ChangRain);
         CloseObj("Sun");
-        Singleton<ItemPack>.Instance.PutIn(prop);
+        ItemPack.Instance.PutIn(prop);
         rain.SetActive(true);
         OpenObj("CloundBad");
         CloseObj("CloundGood");

@@ -13,12 +13,12 @@ public class TingZi : MonoBehaviour
 
     public void Action()
     {
-        if(!Singleton<UIGameManager>.Instance.isGameStart)
+        if(!UIGameManager.Instance.isGameStart)
         {
             return;
         }
         // Clearing the flag first blocks repeat taps during the 2s linear walk.
-        Singleton<UIGameManager>.Instance.isGameStart = false;
+        UIGameManager.Instance.isGameStart = false;
         player.SetActive(false);
         playerLie.SetActive(true);
         teacher.SetActive(true);
@@ -26,7 +26,7 @@ public class TingZi : MonoBehaviour
         {
             teacher.SetActive(false);
             teacherEnd.SetActive(true);
-            Singleton<UIGameManager>.Instance.GameOver();
+            UIGameManager.Instance.GameOver();
 
         }); 
     }

@@ -17,7 +17,7 @@ public class TopOrDown : MonoBehaviour , IPointerClickHandler
     int topNum = 0;
     public void OnPointerClick(PointerEventData eventData)
     {
-        if(!Singleton<UIGameManager>.Instance.isGameStart)
+        if(!UIGameManager.Instance.isGameStart)
         {
             return;
         }
@@ -55,15 +55,15 @@ public class TopOrDown : MonoBehaviour , IPointerClickHandler
 
             if (n<=10)
             {
-                Singleton<UIGameManager>.Instance.isGameStart = false;
+                UIGameManager.Instance.isGameStart = false;
                 teacher.SetActive(true);
                 // The "非酋" achievement is granted only when this unlucky roll happens on the first
                 // ascent.
                 if(topNum==1)
                 {
-                    Singleton<UIGameManager>.Instance.ChangeIsNew("非酋");
+                    UIGameManager.Instance.ChangeIsNew("非酋");
                 }
-                Singleton<UIGameManager>.Instance.GameOver();
+                UIGameManager.Instance.GameOver();
                 return;
             }
             if(n<=55)

@@ -19,44 +19,44 @@ public class Tree : DragEvent {
     public override void PlayAction () {
 
         //铜斧头砍树
-        if (Singleton<UIGameManager>.Instance.currentItemGrid.GetItem ().name == "铜斧头") {
+        if (UIGameManager.Instance.currentItemGrid.GetItem ().name == "铜斧头") {
 
             //游戏特效
-            Singleton<SoundManager>.Instance.PlayEffect (SoundType.CutTree);
+            SoundManager.Instance.PlayEffect (SoundType.CutTree);
             base.PlayAction ();
             //玩家消失
-            Singleton<UIGameManager>.Instance.HidePlayer ();
+            UIGameManager.Instance.HidePlayer ();
             //拿斧头动画，砍树动画
             StartCoroutine (PlayAni (GetGameObject ("PlayerTakeCopper"), GetGameObject ("PlayerCutCopper"), false));
         }
         //银斧头砍树
-        else if (Singleton<UIGameManager>.Instance.currentItemGrid.GetItem ().name == "银斧头") {
+        else if (UIGameManager.Instance.currentItemGrid.GetItem ().name == "银斧头") {
             //游戏特效
-            Singleton<SoundManager>.Instance.PlayEffect (SoundType.CutTree);
+            SoundManager.Instance.PlayEffect (SoundType.CutTree);
             base.PlayAction ();
             //玩家消失
-            Singleton<UIGameManager>.Instance.HidePlayer ();
+            UIGameManager.Instance.HidePlayer ();
             //拿斧头动画，砍树动画
             StartCoroutine (PlayAni (GetGameObject ("PlayerTakeSilver"), GetGameObject ("PlayerCutSilver"), false));
         }
         //金斧头砍树
-        else if (Singleton<UIGameManager>.Instance.currentItemGrid.GetItem ().name == "金斧头") {
+        else if (UIGameManager.Instance.currentItemGrid.GetItem ().name == "金斧头") {
             //游戏特效
-            Singleton<SoundManager>.Instance.PlayEffect (SoundType.CutTree);
+            SoundManager.Instance.PlayEffect (SoundType.CutTree);
             base.PlayAction ();
             //玩家消失
-            Singleton<UIGameManager>.Instance.HidePlayer ();
+            UIGameManager.Instance.HidePlayer ();
             //拿斧头动画，砍树动画
             StartCoroutine (PlayAni (GetGameObject ("PlayerTakeGold"), GetGameObject ("PlayerCutGold"), true));
         }
         //修复的斧头
-        else if (Singleton<UIGameManager>.Instance.currentItemGrid.GetItem ().name == "斧头") {
-            Singleton<SoundManager>.Instance.PlayEffect (SoundType.CutTree);
+        else if (UIGameManager.Instance.currentItemGrid.GetItem ().name == "斧头") {
+            SoundManager.Instance.PlayEffect (SoundType.CutTree);
             base.PlayAction ();
             //玩家消失
-            Singleton<UIGameManager>.Instance.HidePlayer ();
+            UIGameManager.Instance.HidePlayer ();
             // The repaired axe looks up its sprites in UIGameManager, not in showItem.
-            StartCoroutine (PlayAniS21 (Singleton<UIGameManager>.Instance.GetObj ("PlayerTake"), Singleton<UIGameManager>.Instance.GetObj ("PlayerCut")));
+            StartCoroutine (PlayAniS21 (UIGameManager.Instance.GetObj ("PlayerTake"), UIGameManager.Instance.GetObj ("PlayerCut")));
         }
     }
 
@@ -74,11 +74,11 @@ public class Tree : DragEvent {
         yield return new WaitForSeconds (0.2f);
 
         // After two chops the prop is added to the pack and the tree swaps to its cut sprite.
-        Singleton<ItemPack>.Instance.PutIn (prop);
+        ItemPack.Instance.PutIn (prop);
         cut.SetActive (false);
-        Singleton<UIGameManager>.Instance.CloseObj ("TreeGood");
-        Singleton<UIGameManager>.Instance.OpenObj ("TreeBad");
-        Singleton<UIGameManager>.Instance.OpenObj ("Player");
+        UIGameManager.Instance.CloseObj ("TreeGood");
+        UIGameManager.Instance.OpenObj ("TreeBad");
+        UIGameManager.Instance.OpenObj ("Player");
     }
 
     public void CloseGameObject (string name) {
@@ -109,7 +109,7 @@ public class Tree : DragEvent {
 
     IEnumerator PlayAni (GameObject take, GameObject cut, bool isGold = false) {
         // Stops further input until the chop ends; only the gold branch switches it back on.
-        Singleton<UIGameManager>.Instance.isGameStart = false;
+        UIGameManager.Instance.isGameStart = false;
         // Waits one frame before the first take sprite.
         yield return 0;
         take.SetActive (true);
@@ -129,7 +129,7 @@ public class Tree : DragEvent {
                 CloseGameObject ("Teacher");
                 OpenGameObject ("TeacherTurn");
                 //游戏失败
-                Singleton<UIGameManager>.Instance.GameOver (null);
+                UIGameManager.Instance.GameOver (null);
             });
         } else {
 
@@ -142,7 +142,7 @@ public class Tree : DragEvent {
             GetComponent<Image> ().raycastTarget = false;
             cut.SetActive (false);
             GetGameObject ("Player").SetActive (true);
-            Singleton<UIGameManager>.Instance.isGameStart = true;
+            UIGameManager.Instance.isGameStart = true;
         }
     }
 }

@@ -16,7 +16,7 @@ public class Windows : MonoBehaviour {
 
     private bool isPlay;
     public void Action () {
-        if (!Singleton<UIGameManager>.Instance.isGameStart) {
+        if (!UIGameManager.Instance.isGameStart) {
 
             return;
         }

@@ -20,28 +20,28 @@ public class WomenTeacherArea : DragEvent
     {
         // currentItemGrid must be non-null here, and so must its item, or this line and the checks
         // below throw.
-        print(Singleton<UIGameManager>.Instance.currentItemGrid.name);
+        print(UIGameManager.Instance.currentItemGrid.name);
         // Unlike other handlers, these two checks have no return, so both are evaluated. The
         // second one reads the item again after the first branch has already run.
-        if (Singleton<UIGameManager>.Instance.currentItemGrid.GetItem().name == "杂志")
+        if (UIGameManager.Instance.currentItemGrid.GetItem().name == "杂志")
         {
-            Singleton<UIGameManager>.Instance.isGameStart = false;
+            UIGameManager.Instance.isGameStart = false;
             base.PlayAction();
             womenTeacher.SetActive(false);
             player.SetActive(false);
             playerTakeBook.SetActive(true);
             womenTeacherTurn.SetActive(true);
-            Singleton<UIGameManager>.Instance.ChangeIsNew("失败之女老师恶魔");
-            Singleton<UIGameManager>.Instance.GameOver(sprite);
+            UIGameManager.Instance.ChangeIsNew("失败之女老师恶魔");
+            UIGameManager.Instance.GameOver(sprite);
         }
-        if (Singleton<UIGameManager>.Instance.currentItemGrid.GetItem().name == "纸花")
+        if (UIGameManager.Instance.currentItemGrid.GetItem().name == "纸花")
         {
-            Singleton<UIGameManager>.Instance.isGameStart = false;
+            UIGameManager.Instance.isGameStart = false;
             base.PlayAction();
-            Singleton<UIGameManager>.Instance.CloseImage(GetComponent<CanvasGroup>());
+            UIGameManager.Instance.CloseImage(GetComponent<CanvasGroup>());
             womenTeacherTurn.SetActive(true);
             other.SetActive(true);
-            Singleton<UIGameManager>.Instance.GameCompelete();
+            UIGameManager.Instance.GameCompelete();
         }
     }
 }

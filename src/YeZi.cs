@@ -7,9 +7,9 @@ public class YeZi : DragEvent
     public override void PlayAction()
     {
         // Only the broom clears the leaves. The effect sound plays before the base action runs.
-        if (Singleton<UIGameManager>.Instance.currentItemGrid.GetItem().name == "扫把")
+        if (UIGameManager.Instance.currentItemGrid.GetItem().name == "扫把")
         {
-            Singleton<SoundManager>.Instance.PlayEffect(SoundType.SaoZhouKuCao);
+            SoundManager.Instance.PlayEffect(SoundType.SaoZhouKuCao);
             base.PlayAction();
             shuDui.SetActive(true);
             gameObject.SetActive(false);

@@ -9,13 +9,13 @@ public class rubshProp : DragEvent {
     public override void PlayAction () {
 
         // Only "扫帚" clears this object, and it is used up from the grid.
-        if (Singleton<UIGameManager>.Instance.currentItemGrid.GetItem ().name == "扫帚") {
+        if (UIGameManager.Instance.currentItemGrid.GetItem ().name == "扫帚") {
 
             //游戏特效
-            Singleton<SoundManager>.Instance.PlayEffect (SoundType.SaoZhou);
+            SoundManager.Instance.PlayEffect (SoundType.SaoZhou);
             base.PlayAction ();
             //清空物品
-            Singleton<UIGameManager>.Instance.currentItemGrid.TakeAway ();
+            UIGameManager.Instance.currentItemGrid.TakeAway ();
             gameObject.SetActive (false);
         }
     }
