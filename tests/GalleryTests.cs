@@ -5,7 +5,7 @@ using UnityEngine.Advertisements;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>J9 the achievement gallery, J10 the achievement hint.</summary>
+/// <summary>The achievement gallery and the achievement hint.</summary>
 public class GalleryTests
 {
     static Text Text(string name, Transform parent)

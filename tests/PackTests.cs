@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>J3 pick up a prop, J4 use an item on the scene.</summary>
+/// <summary>Picking up a prop and using an item on the scene.</summary>
 public class PackTests
 {
     [Fact]

@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>P1 to P7: the levels' puzzles played from taps and drops.</summary>
+/// <summary>Hiding spots, doors and windows, the beer and the rocket, played from taps and drops.</summary>
 public class PuzzleTests1
 {
     public static void Lost(UIGameManager ui, string achievement = null)

@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>P5 kitchen, P6 woodcutter and moon, P7 bird nest.</summary>
+/// <summary>The kitchen, the woodcutter and the moon, the bird nest.</summary>
 public class PuzzleTests2
 {
     [Fact]

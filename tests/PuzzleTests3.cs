@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>P8 stunner and basketball, P9 ladders and stairs, P10 weather and garden.</summary>
+/// <summary>The stunner and the basketball, ladders and stairs, weather and garden.</summary>
 public class PuzzleTests3
 {
     /// <summary>The level's four helper slots that Scene.Add fills.</summary>

@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>P10 weather and garden, P11 market and cooking.</summary>
+/// <summary>Weather and garden, market and cooking.</summary>
 public class PuzzleTests4
 {
     [Fact]

@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>P12 rope and books, P13 butterfly, P14 the last levels.</summary>
+/// <summary>The rope and the books, the butterfly, the last levels.</summary>
 public class PuzzleTests5
 {
     static RopeArea Rope()

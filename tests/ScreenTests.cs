@@ -6,7 +6,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>J1 open, J2 pan, J5 win, J6 lose, J7 next/retry/back, J8 share.</summary>
+/// <summary>Opening the game screen, panning, win, loss, next/retry/back and share.</summary>
 public class ScreenTests
 {
     [Fact]

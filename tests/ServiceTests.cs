@@ -6,7 +6,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>J11 level tips, J12 language, J13 tutorial, J14-J16 ads.</summary>
+/// <summary>Level tips, language, tutorial and ads.</summary>
 public class ServiceTests
 {
     [Fact]
